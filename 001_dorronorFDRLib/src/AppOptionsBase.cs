@@ -441,7 +441,7 @@ namespace dorronor.FDRLib {
     /// </summary>
     public string FSExe {
       get {
-        return FSPFileMgr.getFilename(FSPFileMgr.FileType.Executable);
+        return FSPFileMgr.getFilename(FSPFileMgr.FileType.FSExe);
       }
     }
 

@@ -39,9 +39,9 @@ namespace dorronor.FDRLib
 			dataGrid.DataSource = _flightLogList;
 			if (ApplColorMgr != null)
 			{
-                dataGrid.DefaultCellStyle.BackColor = ApplColorMgr.Colors[ColorMgr.ColorType.ListViewBackColor];
-                dataGrid.AlternatingRowsDefaultCellStyle.BackColor = ApplColorMgr.Colors[ColorMgr.ColorType.ListViewAlternatingBackColor];
-                dataGrid.GridColor = ApplColorMgr.Colors[ColorMgr.ColorType.ListViewGridColor];
+                dataGrid.DefaultCellStyle.BackColor = ApplColorMgr.Colors[ColorMgr.ColorType.MarkList];
+                dataGrid.AlternatingRowsDefaultCellStyle.BackColor = ApplColorMgr.Colors[ColorMgr.ColorType.MarkListAlt];
+                dataGrid.GridColor = ApplColorMgr.Colors[ColorMgr.ColorType.MarkListLines];
 			}
 
 			SetMenusEnabled();

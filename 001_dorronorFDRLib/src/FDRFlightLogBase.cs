@@ -7,10 +7,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using sz.Utils;
+using dorronor.Utils;
 using dorronor.SimObjects;
 using dorronor.UI;
-using sz.SimConnectUtils;
+using dorronor.SimConnectUtils;
 using Microsoft.FlightSimulator.SimConnect;
 using dorronor.FSPopulateUtils;
 

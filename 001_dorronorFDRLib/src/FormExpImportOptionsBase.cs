@@ -354,7 +354,7 @@ public class FormExpImportOptionsBase : SzForm {
         // textExpSample
         // 
         this.textExpSample.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-        this.textExpSample.FontType = FontMgr.FontType.FixedSize;
+        this.textExpSample.FontType = FontMgr.FontType.Fixed1;
         this.textExpSample.Location = new Point(9, 194);
         this.textExpSample.Multiline = true;
         this.textExpSample.Name = "textExpSample";
@@ -512,7 +512,7 @@ public class FormExpImportOptionsBase : SzForm {
         // 
         // textImpSample2
         // 
-        this.textImpSample2.FontType = FontMgr.FontType.FixedSize;
+        this.textImpSample2.FontType = FontMgr.FontType.Fixed1;
         this.textImpSample2.Location = new Point(115, 194);
         this.textImpSample2.Multiline = true;
         this.textImpSample2.Name = "textImpSample2";
@@ -524,7 +524,7 @@ public class FormExpImportOptionsBase : SzForm {
         // 
         // textImpSample1
         // 
-        this.textImpSample1.FontType = FontMgr.FontType.FixedSize;
+        this.textImpSample1.FontType = FontMgr.FontType.Fixed1;
         this.textImpSample1.Location = new Point(9, 194);
         this.textImpSample1.Multiline = true;
         this.textImpSample1.Name = "textImpSample1";

@@ -664,7 +664,7 @@ namespace dorronor.FDRLib {
       // comboBoxPlayFactor
       // 
       comboBoxPlayFactor.DropDownStyle = ComboBoxStyle.DropDownList;
-      comboBoxPlayFactor.FontType = FontMgr.FontType.ToolStrip;
+      comboBoxPlayFactor.FontType = FontMgr.FontType.Menu;
       comboBoxPlayFactor.MaxDropDownItems = 20;
       comboBoxPlayFactor.Name = "comboBoxPlayFactor";
       comboBoxPlayFactor.Size = new Size(75, 31);

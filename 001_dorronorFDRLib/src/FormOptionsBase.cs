@@ -129,12 +129,12 @@ namespace dorronor.FDRLib {
 			markCurrPosExampel.Size					= new System.Drawing.Size ((int) numUpDownCurrWidth.Value, (int) numUpDownCurrHeight.Value);
 			// The colour comes from ApplColorMgr on every change, so a null colour manager fails
 			// here.
-			markCurrPosExampel.BackColor			= ApplColorMgr.Colors [ColorMgr.ColorType.CURR_POS_MARK];
+			markCurrPosExampel.BackColor			= ApplColorMgr.Colors [ColorMgr.ColorType.MarkCurrentPosition];
 		}
 
 		private void numUpDownUser_ValueChanged (object sender, EventArgs e) {
 			markUserExampel.Size						= new System.Drawing.Size ((int) numUpDownUserWidth.Value, (int) numUpDownUserHeight.Value);
-			markUserExampel.BackColor				= ApplColorMgr.Colors [ColorMgr.ColorType.USERDEF_MARK];
+			markUserExampel.BackColor				= ApplColorMgr.Colors [ColorMgr.ColorType.MarkUserDefined];
 		}
 
 		private void trackBarMiniFormOpacity_ValueChanged (object sender, EventArgs e) {

@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 
 using dorronor.SimObjects;
-using sz.Utils;
-using sz.SimConnectUtils;
+using dorronor.Utils;
+using dorronor.SimConnectUtils;
 using dorronor.UI;
 using Microsoft.FlightSimulator.SimConnect;
 
@@ -78,7 +78,7 @@ namespace dorronor.FDRLib
 
             _fsData = (FSDataFDR)o;
 
-            sz.SimConnectUtils.FSDataPosAll fsdp = o as sz.SimConnectUtils.FSDataPosAll;
+            dorronor.SimConnectUtils.FSDataPosAll fsdp = o as dorronor.SimConnectUtils.FSDataPosAll;
             if (fsdp != null)
             {
                 // let base also do its stuff

@@ -17,13 +17,13 @@ namespace dorronor.FlightDataRecorderSz
       {
       _appColorDict.Clear();
 
-      _appColorDict[ColorMgr.ColorType.Interval] = Settings.Default.ColorInterval;
-      _appColorDict[ColorMgr.ColorType.CurrPosition] = Settings.Default.ColorCurrPosition;
-      _appColorDict[ColorMgr.ColorType.UserMarks] = Settings.Default.ColorUserMarks;
-      _appColorDict[ColorMgr.ColorType.Background] = Settings.Default.ColorBackground;
-      _appColorDict[ColorMgr.ColorType.Line1] = Settings.Default.ColorLine1;
-      _appColorDict[ColorMgr.ColorType.Line2] = Settings.Default.ColorLine2;
-      _appColorDict[ColorMgr.ColorType.Grid] = Settings.Default.ColorGrid;
+      _appColorDict[ColorMgr.ColorType.RecordingIntervalRectangle] = Settings.Default.ColorInterval;
+      _appColorDict[ColorMgr.ColorType.MarkCurrentPosition] = Settings.Default.ColorCurrPosition;
+      _appColorDict[ColorMgr.ColorType.MarkUserDefined] = Settings.Default.ColorUserMarks;
+      _appColorDict[ColorMgr.ColorType.FlightLogIntervalBackground] = Settings.Default.ColorBackground;
+      _appColorDict[ColorMgr.ColorType.MarkList] = Settings.Default.ColorLine1;
+      _appColorDict[ColorMgr.ColorType.MarkListAlt] = Settings.Default.ColorLine2;
+      _appColorDict[ColorMgr.ColorType.MarkListLines] = Settings.Default.ColorGrid;
       }
 
     /// <summary>
@@ -32,13 +32,13 @@ namespace dorronor.FlightDataRecorderSz
     protected override void setDefaultColors()
       {
       _appDefaultColorDict.Clear();
-      _appDefaultColorDict[ColorMgr.ColorType.Interval] = Color.DarkGreen;
-      _appDefaultColorDict[ColorMgr.ColorType.CurrPosition] = Color.DarkOrange;
-      _appDefaultColorDict[ColorMgr.ColorType.UserMarks] = Color.Crimson;
-      _appDefaultColorDict[ColorMgr.ColorType.Background] = Color.WhiteSmoke;
-      _appDefaultColorDict[ColorMgr.ColorType.Line1] = Color.White;
-      _appDefaultColorDict[ColorMgr.ColorType.Line2] = Color.WhiteSmoke;
-      _appDefaultColorDict[ColorMgr.ColorType.Grid] = Color.Gainsboro;
+      _appDefaultColorDict[ColorMgr.ColorType.RecordingIntervalRectangle] = Color.DarkGreen;
+      _appDefaultColorDict[ColorMgr.ColorType.MarkCurrentPosition] = Color.DarkOrange;
+      _appDefaultColorDict[ColorMgr.ColorType.MarkUserDefined] = Color.Crimson;
+      _appDefaultColorDict[ColorMgr.ColorType.FlightLogIntervalBackground] = Color.WhiteSmoke;
+      _appDefaultColorDict[ColorMgr.ColorType.MarkList] = Color.White;
+      _appDefaultColorDict[ColorMgr.ColorType.MarkListAlt] = Color.WhiteSmoke;
+      _appDefaultColorDict[ColorMgr.ColorType.MarkListLines] = Color.Gainsboro;
       }
 
     /// <summary>
@@ -46,13 +46,13 @@ namespace dorronor.FlightDataRecorderSz
     /// </summary>
     protected override void saveToProperties ()
       {
-      Settings.Default.ColorInterval = _appColorDict[ColorMgr.ColorType.Interval];
-      Settings.Default.ColorCurrPosition = _appColorDict[ColorMgr.ColorType.CurrPosition];
-      Settings.Default.ColorUserMarks = _appColorDict[ColorMgr.ColorType.UserMarks];
-      Settings.Default.ColorBackground = _appColorDict[ColorMgr.ColorType.Background];
-      Settings.Default.ColorLine1 = _appColorDict[ColorMgr.ColorType.Line1];
-      Settings.Default.ColorLine2 = _appColorDict[ColorMgr.ColorType.Line2];
-      Settings.Default.ColorGrid = _appColorDict[ColorMgr.ColorType.Grid];
+      Settings.Default.ColorInterval = _appColorDict[ColorMgr.ColorType.RecordingIntervalRectangle];
+      Settings.Default.ColorCurrPosition = _appColorDict[ColorMgr.ColorType.MarkCurrentPosition];
+      Settings.Default.ColorUserMarks = _appColorDict[ColorMgr.ColorType.MarkUserDefined];
+      Settings.Default.ColorBackground = _appColorDict[ColorMgr.ColorType.FlightLogIntervalBackground];
+      Settings.Default.ColorLine1 = _appColorDict[ColorMgr.ColorType.MarkList];
+      Settings.Default.ColorLine2 = _appColorDict[ColorMgr.ColorType.MarkListAlt];
+      Settings.Default.ColorGrid = _appColorDict[ColorMgr.ColorType.MarkListLines];
       // Persists all user settings, not only the colours.
       Settings.Default.Save();
       }

@@ -1,7 +1,7 @@
 using dorronor.FDRLib;
-using sz.FSSimObjects;
-using sz.Utils;
-using sz.SimConnectUtils;
+using dorronor.FSSimObjects;
+using dorronor.Utils;
+using dorronor.SimConnectUtils;
 using Microsoft.FlightSimulator.SimConnect;
 using dorronor.UI;
 

@@ -17,8 +17,8 @@ namespace dorronor.FlightDataRecorderSz
 	  _appFontDict[FontMgr.FontType.Menu] = Settings.Default.FontMenu;
 	  _appFontDict[FontMgr.FontType.OnForm] = Settings.Default.FontOnForm;
 	  _appFontDict[FontMgr.FontType.Grid] = Settings.Default.FontGrid;
-	  _appFontDict[FontMgr.FontType.Buttons] = Settings.Default.FontButtons;
-	  _appFontDict[FontMgr.FontType.Fixed] = Settings.Default.FontFixed;
+	  _appFontDict[FontMgr.FontType.Button] = Settings.Default.FontButtons;
+	  _appFontDict[FontMgr.FontType.Fixed1] = Settings.Default.FontFixed;
 	  }
 
     /// <summary>
@@ -31,8 +31,8 @@ namespace dorronor.FlightDataRecorderSz
 	  _appDefaultFontDict[FontMgr.FontType.Menu] = new Font("Tahoma", 8.25F);
 	  _appDefaultFontDict[FontMgr.FontType.OnForm] = new Font("Microsoft Sans Serif", 8.25F);
 	  _appDefaultFontDict[FontMgr.FontType.Grid] = new Font("Microsoft Sans Serif", 8.25F);
-	  _appDefaultFontDict[FontMgr.FontType.Buttons] = new Font("Microsoft Sans Serif", 8.25F);
-	  _appDefaultFontDict[FontMgr.FontType.Fixed] = new Font("Courier New", 8.25F);
+	  _appDefaultFontDict[FontMgr.FontType.Button] = new Font("Microsoft Sans Serif", 8.25F);
+	  _appDefaultFontDict[FontMgr.FontType.Fixed1] = new Font("Courier New", 8.25F);
       }
 
     /// <summary>
@@ -45,8 +45,8 @@ namespace dorronor.FlightDataRecorderSz
       Settings.Default.FontMenu = _appFontDict[FontMgr.FontType.Menu];
       Settings.Default.FontOnForm = _appFontDict[FontMgr.FontType.OnForm];
       Settings.Default.FontGrid = _appFontDict[FontMgr.FontType.Grid];
-      Settings.Default.FontButtons = _appFontDict[FontMgr.FontType.Buttons];
-      Settings.Default.FontFixed = _appFontDict[FontMgr.FontType.Fixed];
+      Settings.Default.FontButtons = _appFontDict[FontMgr.FontType.Button];
+      Settings.Default.FontFixed = _appFontDict[FontMgr.FontType.Fixed1];
       // Persists all user settings, not only the fonts.
       Settings.Default.Save();
       }

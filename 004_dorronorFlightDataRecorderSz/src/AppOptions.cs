@@ -6,7 +6,7 @@ using System.Drawing;
 using System.IO;
 using dorronor.FSPopulateUtils;
 using dorronor.UI;
-using sz.Utils;
+using dorronor.Utils;
 using dorronor.FDRLib;
 using dorronor.ProductKeyAna;
 using System.Drawing.Printing;
@@ -282,7 +282,7 @@ namespace dorronor.FlightDataRecorderSz
       {
       get
 	{
-	string res = FSPFileMgr.getPath(FSPFileMgr.DirType.FDRLogs);
+	string res = FSPFileMgr.getPath(FSPFileMgr.DirType.MyDefaultDataDirectory);
 	return res;
 	}
       }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 using Microsoft.FlightSimulator.SimConnect;
 
-using sz.SimConnectUtils;
+using dorronor.SimConnectUtils;
 using dorronor.FDRLib;
 
 namespace dorronor.FlightDataRecorderSz

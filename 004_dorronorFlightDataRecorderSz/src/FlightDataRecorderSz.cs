@@ -1,9 +1,9 @@
 using dorronor.FDRLib;
-using sz.SimConnectUtils;
-using sz.Utils;
+using dorronor.SimConnectUtils;
+using dorronor.Utils;
 using System.Windows.Forms;
 using Microsoft.FlightSimulator.SimConnect;
-using sz.FSSimObjects;
+using dorronor.FSSimObjects;
 using dorronor.UI;
 
 namespace dorronor.FlightDataRecorderSz {

@@ -2,8 +2,8 @@ using dorronor.FDRLib;
 using System;
 using System.Windows.Forms;
 using dorronor.UI;
-using sz.SimConnectUtils;
-using sz.Utils;
+using dorronor.SimConnectUtils;
+using dorronor.Utils;
 
 namespace dorronor.FlightDataRecorderSz {
     /// <summary>

@@ -64,7 +64,7 @@ namespace dorronor.FlightDataRecorderSz
             this.labelOutputDir.BackColor = System.Drawing.SystemColors.Window;
             this.labelOutputDir.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.labelOutputDir.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.labelOutputDir.FontType = dorronor.UI.FontMgr.FontType.BODY_DEFAULT;
+            this.labelOutputDir.FontType = dorronor.UI.FontMgr.FontType.OnForm;
             this.labelOutputDir.Location = new System.Drawing.Point(151, 152);
             this.labelOutputDir.Name = "labelOutputDir";
             this.labelOutputDir.Size = new System.Drawing.Size(526, 20);

@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using dorronor.FlightDataRecorderSz.Properties;
-using sz.Utils;
+using dorronor.Utils;
 using dorronor.UI;
 using dorronor.FDRLib;
 using dorronor.ProductKeyAna;

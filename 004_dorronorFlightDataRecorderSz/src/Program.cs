@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using dorronor.FlightDataRecorderSz.Properties;
-using sz.Utils;
+using dorronor.Utils;
 using dorronor.UI;
 using dorronor.FDRLib;
 

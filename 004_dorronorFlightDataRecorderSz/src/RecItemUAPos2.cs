@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 
 using dorronor.FDRLib;
-using sz.Utils;
+using dorronor.Utils;
 
 namespace dorronor.FlightDataRecorderSz
 {

@@ -1,6 +1,6 @@
 using System;
 using dorronor.FDRLib;
-using sz.Utils;
+using dorronor.Utils;
 using dorronor.SimObjects;
 
 namespace dorronor.FlightDataRecorderSz

@@ -323,7 +323,7 @@ namespace dorronor.frc2fdr
 
                 else if (pHeaderTags[i].Equals("lights", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    Utils.SzLightStateFS ls = new sz.Utils.SzLightStateFS();
+                    Utils.SzLightStateFS ls = new dorronor.Utils.SzLightStateFS();
                     // The value is limited to 0..1023 (ten bits), one for each light column below.
                     // The header and data orders must stay identical.
                     ls.HexVal = _convOptions.ParseInt(pHeaderTags[i], pDataStrings[i], 0, 1023);

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Configuration;
 using Microsoft.Win32;
 using System.IO;
-using sz.Util;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {

@@ -84,6 +84,8 @@ namespace dorronor.UI
 				}
 				RaiseListChangedEvents = tmp;
 			}
+			// The new order is announced once, so bound controls show it.
+			OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
 		}
 
 		/// <summary>

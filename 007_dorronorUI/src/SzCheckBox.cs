@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 
 using dorronor.UI;
-using sz.Utils;
+using dorronor.Utils;
 
 
 

@@ -1,9 +1,10 @@
+using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 
 using dorronor.UI;
-using sz.Utils;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using System.ComponentModel;
 using System.Windows.Forms;
-using sz.Utils;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {

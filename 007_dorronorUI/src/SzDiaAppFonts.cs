@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using sz.Util;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 
-using sz.Utils;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {

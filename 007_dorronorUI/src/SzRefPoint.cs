@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Xml.Serialization;
 
-using sz.Utils;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.ComponentModel;
 
-using sz.Utils;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 
-using sz.Utils;
+using dorronor.Utils;
 
 namespace dorronor.UI
 {
@@ -73,8 +73,11 @@ namespace dorronor.UI
 
 				OnMaximumChanged();
 
-				// Compares the Value property, which returns _value, so the event fires only when
-				// the TimeSpan itself changed.
+				// A value above the new maximum is clamped to it.
+				if (_value > Maximum)
+					_value = Maximum;
+
+				// The event fires only when the TimeSpan itself changed.
 				if (tsVal != Value)  // determine value cahnge by comparing the property not the backing member
 				{
 					base.OnValueChanged(new EventArgs());

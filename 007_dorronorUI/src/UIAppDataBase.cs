@@ -40,12 +40,12 @@ namespace dorronor.UI
 
     public abstract class AppRecentFilesBase
     {
-        public event EventHandler<sz.Utils.EventArgsString> RecentFileClicked;
+        public event EventHandler<dorronor.Utils.EventArgsString> RecentFileClicked;
 
         protected virtual void OnRecentFileClicked(string pFile)
         {
             if (RecentFileClicked != null)
-                RecentFileClicked(this, new sz.Utils.EventArgsString(pFile));
+                RecentFileClicked(this, new dorronor.Utils.EventArgsString(pFile));
         }
 
         public int MaxCount
