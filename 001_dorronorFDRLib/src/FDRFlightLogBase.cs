@@ -91,7 +91,7 @@ namespace dorronor.FDRLib
 
         public void SaveFlightFS()
         {
-            if (SimConnectHndl == null ||  SimConnectHndl.status != SimConnectHandler.Status.OK)
+            if (SimConnectHndl == null ||  SimConnectHndl.status != SimConnectHandler.Status.ConnectionEstablished)
                 return; // do nothing
 
             try
@@ -584,7 +584,7 @@ namespace dorronor.FDRLib
         public bool FSFlightFileLoadEnabled
         {
             get {
-                return (FSFlightFileExists && SimConnectHndl != null && SimConnectHndl.status == SimConnectHandler.Status.OK); }
+                return (FSFlightFileExists && SimConnectHndl != null && SimConnectHndl.status == SimConnectHandler.Status.ConnectionEstablished); }
         }
 
         protected virtual string FSFlightFileExtension

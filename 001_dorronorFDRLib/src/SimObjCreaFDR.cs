@@ -48,7 +48,7 @@ internal class SimObjCreaFDR : dorronor.SimObjects.SimObjCreaAlt
 
         if (status != dorronor.SimObjects.SimObjBase.Status.Inserted) return;
         if (! _objId.HasValue) return;
-        if (SimConnectStatus != dorronor.SimConnectUtils.SimConnectHandler.Status.Open) return;
+        if (SimConnectStatus != dorronor.SimConnectUtils.SimConnectHandler.Status.ConnectionEstablished) return;
 
         dorronor.SimConnectUtils.SimConnectHandler.DataDefintionID ddidData =
             simConnHndl.getDataDefinitionId(typeof(FSDataFDRSettable), FSDataFDRSettable.setupFunc);

@@ -95,7 +95,7 @@ namespace dorronor.FDRLib
 
         internal void PlayNext(FSDataFDR pNewValues)
         {
-            if (!_objId.HasValue || SimConnectStatus != SimConnectHandler.Status.OK)
+            if (!_objId.HasValue || SimConnectStatus != SimConnectHandler.Status.ConnectionEstablished)
                 return;
 
             FSDataFDR prevProps = _fsData;
@@ -131,7 +131,7 @@ namespace dorronor.FDRLib
 
         public void PlayInit()
         {
-            if (!_objId.HasValue || SimConnectStatus != SimConnectHandler.Status.OK)
+            if (!_objId.HasValue || SimConnectStatus != SimConnectHandler.Status.ConnectionEstablished)
                 return;
 
             simConnHndl.transmitClientEvent(_objId.Value, "SLEW_OFF");
@@ -146,7 +146,7 @@ namespace dorronor.FDRLib
 
         public void PlayStop()
         {
-            if (!_objId.HasValue || SimConnectStatus != SimConnectHandler.Status.OK)
+            if (!_objId.HasValue || SimConnectStatus != SimConnectHandler.Status.ConnectionEstablished)
                 return;
 
             simConnHndl.transmitClientEvent(_objId.Value, "SLEW_ON");

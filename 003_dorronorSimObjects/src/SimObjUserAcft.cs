@@ -12,7 +12,7 @@ namespace dorronor.SimObjects {
 
         public void updateInFS(FSDataPosAbs pNewValues) {
             // Without an object id or a connected link nothing is sent; the call silently returns.
-            if (!objId.HasValue || SimConnectStatus != SimConnectHandler.Status.Connected)
+            if (!objId.HasValue || SimConnectStatus != SimConnectHandler.Status.ConnectionEstablished)
                 return;
 
             var defId = simConnHndl.getDataDefinitionId(typeof(FSDataPosAbs), FSDataPosAbs.setupFunc);
@@ -20,7 +20,7 @@ namespace dorronor.SimObjects {
         }
         
         public void updateInFS(FSDataPosGround pNewValues) {
-            if (!objId.HasValue || SimConnectStatus != SimConnectHandler.Status.Connected)
+            if (!objId.HasValue || SimConnectStatus != SimConnectHandler.Status.ConnectionEstablished)
                 return;
 
             // Ground input is turned into an above-ground record so the aircraft is placed

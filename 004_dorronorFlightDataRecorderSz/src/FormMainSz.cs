@@ -114,7 +114,7 @@ namespace dorronor.FlightDataRecorderSz {
         /// </summary>
         void ApplSimConnectHandler_StatusChanged( object sender, EventArgs e )
         {
-            if( ApplSimConnectHandler.status == SimConnectHandler.Status.Connected && _fsStartedAtStartup) {
+            if( ApplSimConnectHandler.status == SimConnectHandler.Status.ConnectionEstablished && _fsStartedAtStartup) {
                 this.Activate();
             }
         }
