@@ -25,9 +25,9 @@ namespace dorronor.Tests
             return pUntil();
         }
 
-        internal static SimConnectHandler Connect()
+        internal static SimConnectHandler Connect(SimConnectHandler h = null)
         {
-            SimConnectHandler h = new SimConnectHandler();
+            h = h ?? new SimConnectHandler();
             SimConnector connector = new SimConnector();
             connector.RunWorkerAsync(new SimConnectionData("tests", IntPtr.Zero, h, 3, 10));
             Pump(h, () => h.status == SimConnectHandler.Status.ConnectionEstablished);

@@ -450,6 +450,21 @@ namespace dorronor.FDRLib {
 
 
 
+    #region instance
+    private static AppOptionsBase _instance;
+
+    /// <summary>
+    /// The program's one options object.
+    /// </summary>
+    public static AppOptionsBase Instance {
+      get { return _instance; }
+    }
+
+    public static void SetInstance(AppOptionsBase pInstance) {
+      _instance = pInstance;
+    }
+    #endregion
+
     #region product/registration key
 		public string ProductKey {
       get { return ProductKeyProperty; }

@@ -209,7 +209,7 @@ namespace dorronor.FDRLib
 		public virtual BoolDescr[] GetAllCultureDescr()
 		{
 			List<BoolDescr> list = new List<BoolDescr>();
-			BoolDescr descr;
+			BoolDescr descr = new BoolDescr();
 			descr.val = false;
 			descr.displayText = CultureInfo.CurrentCulture.NativeName;
 			list.Add(descr);
@@ -225,7 +225,7 @@ namespace dorronor.FDRLib
 		public virtual BoolDescr[] GetAllSeparatorDescr()
 		{
 			List<BoolDescr> list = new List<BoolDescr>();
-			BoolDescr descr;
+			BoolDescr descr = new BoolDescr();
 			descr.val = true;
 			descr.displayText = MsgMgr.getMsg("033ExportSeparatorTab");
 			list.Add(descr);
@@ -241,7 +241,7 @@ namespace dorronor.FDRLib
 		public virtual BoolDescr[] GetAllMetricUnitsDescr()
 		{
 			List<BoolDescr> list = new List<BoolDescr>();
-			BoolDescr descr;
+			BoolDescr descr = new BoolDescr();
 			descr.val = false;
 			descr.displayText = MsgMgr.getMsg("033ExportAltitudeFeet");
 			list.Add(descr);
@@ -258,7 +258,7 @@ namespace dorronor.FDRLib
 		public virtual FrequencyDescr[] GetAllExportFreqDescr()
 		{
 			List<FrequencyDescr> list = new List<FrequencyDescr>();
-			FrequencyDescr descr;
+			FrequencyDescr descr = new FrequencyDescr();
 			descr.freqInSec = 4;
 			descr.displayText = MsgMgr.getMsg("030Freq_4");
 			list.Add(descr);

@@ -266,8 +266,9 @@ namespace dorronor.FDRLib {
                 if( pImportedRecItems[index] is RecItemStart ) { indexRecItemStart = index; break; }
             }
 
-            // calculate record frequency
-            double recordFreq = pImportedRecItems[pImportedRecItems.Count - 1].SpanSinceStart.TotalSeconds / pImportedRecItems.Count;
+            // calculate record frequency: the last time stamp divided by the number of intervals
+            // between the positions (a start item is not a position)
+            double recordFreq = pImportedRecItems[pImportedRecItems.Count - 1].SpanSinceStart.TotalSeconds / Math.Max( 1, pImportedRecItems.Count - (indexRecItemStart < 0 ? 1 : 2) );
 
             if( indexRecItemStart < 0 ) {
                 // no recItemStart - prepend default recItemStart

@@ -211,6 +211,14 @@ namespace dorronor.FDRLib
           _dataFDR=pData;
         }
 
+        /// <summary>
+        /// A position without data, as a key for searches by time.
+        /// </summary>
+        public RecItemUAPos(TimeSpan pSpanSinceStart)
+          : this(pSpanSinceStart,null)
+        {
+        }
+
         #endregion Construction
 
         #region Properties

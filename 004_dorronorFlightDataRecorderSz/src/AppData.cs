@@ -63,7 +63,7 @@ namespace dorronor.FlightDataRecorderSz {
         {
             // Options are created first because the recorder reads AppData.Options.RecordingLevel
             // when it builds the user aircraft.
-            _appOptions = new AppOptions();
+            _appOptions = (AppOptions)AppOptionsBase.Instance ?? new AppOptions();
 
             _simConnectHandler = new SimConnectHandler();
             _flightDataRecorder = new FlightDataRecorderSz();

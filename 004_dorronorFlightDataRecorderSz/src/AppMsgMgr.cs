@@ -4,6 +4,10 @@ namespace dorronor.FlightDataRecorderSz
 {
     internal class AppMsgMgr : AppMsgMgrBase
     {
+        public AppMsgMgr(string pLanguageDir) : base(pLanguageDir)
+        {
+        }
+
         protected override void readFromProperties()
         {
             // The saved language key is wrapped in a MsgLanguage whenever settings are read.

@@ -26,7 +26,7 @@ namespace dorronor.FlightDataRecorderSz
 	  // Messages are loaded from the language folder named in the settings, so this needs the
 	  // reloaded values.
 	  _appMsgMgr = new AppMsgMgr(Settings.Default.LanguageDir);
-	  MsgMgrBase.SetInstance(_appMsgMgr);
+	  AppMsgMgrBase.SetInstance(_appMsgMgr);
 
 	  async_createLogNode();
       }

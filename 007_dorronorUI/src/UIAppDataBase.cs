@@ -35,6 +35,32 @@ namespace dorronor.UI
             MsgMgr.load(_appLanguage.languageKey);
         }
 
+        /// <summary>
+        /// As the default constructor, with the messages taken from pLanguageDir when it is given.
+        /// </summary>
+        protected AppMsgMgrBase(string pLanguageDir)
+        {
+            if (!String.IsNullOrEmpty(pLanguageDir))
+                MsgMgr.DirectoryName = pLanguageDir;
+            readFromProperties();
+            MsgMgr.load(_appLanguage.languageKey);
+        }
+
+        private static AppMsgMgrBase _instance;
+
+        /// <summary>
+        /// The program's one message manager.
+        /// </summary>
+        public static AppMsgMgrBase Instance
+        {
+            get { return _instance; }
+        }
+
+        public static void SetInstance(AppMsgMgrBase pInstance)
+        {
+            _instance = pInstance;
+        }
+
 
     }
 
