@@ -2168,6 +2168,8 @@ namespace dorronor.FDRLib {
       column.DataPropertyName = "MarkColor";
       column.Name = column.DataPropertyName;
       column.HeaderText = string.Empty;
+      // Mono refuses a width below MinimumWidth (5) where .NET raises it to that minimum.
+      column.MinimumWidth = 2;
       column.Width = 2;
       column.SortMode = DataGridViewColumnSortMode.NotSortable;
       dataGridMarks.Columns.Add(column);

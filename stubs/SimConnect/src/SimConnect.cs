@@ -146,7 +146,8 @@ namespace Microsoft.FlightSimulator.SimConnect
             }
             // Mono's Windows Forms has its own message queues, reached through the internal XplatUI.
             Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-            MethodInfo post = xplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo post = xplatUI.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
             Type msgType = post.GetParameters()[1].ParameterType;
             post.Invoke(null, new object[] { pHWnd, Enum.ToObject(msgType, (int)pMsg), IntPtr.Zero, IntPtr.Zero });
         }
