@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace dorronor.UI
 {
 	[Serializable()]
-	public class SzBindingList<T> : BindingList<T>
+	public class SzBindingList<T> : BindingList<T>, ITypedList
 	{
 		[NonSerialized]
 		private ListSortDescription _listSortDescription;
@@ -18,6 +18,20 @@ namespace dorronor.UI
 		public SzBindingList(IList<T> list)
 			: base(list)
 		{
+		}
+
+		/// <summary>
+		/// Bound controls take the properties of T, not those of the first item, so that items of
+		/// several types derived from T share the columns (Mono's grid reads the first item's).
+		/// </summary>
+		public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+		{
+			return TypeDescriptor.GetProperties(typeof(T));
+		}
+
+		public string GetListName(PropertyDescriptor[] listAccessors)
+		{
+			return typeof(T).Name;
 		}
 
 		/// <summary>
