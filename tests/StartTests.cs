@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using dorronor.FDRLib;
@@ -37,6 +39,44 @@ namespace dorronor.Tests
             Assert.Equal("Record", record.ToolTipText);
             AppData.simConnectHandler.close();
             form.Dispose();
+        }
+
+        [Fact]
+        public void TheFirstStartInstallsTheTutorialFlightWhereTheOpenDialogListsIt()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "fdrhome" + Guid.NewGuid().ToString("N"));
+            string output = Path.Combine(home, ".config", "dorronor", "FlightDataRecorderSz", "Data");
+            string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "004_dorronorFlightDataRecorderSz", "bin", "Debug");
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\microsoft games\flight simulator\10.0");
+            key.SetValue("SetupPath", Path.Combine(bin, "..", "..", "..", "stubs", "fsx"));
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            string exe = Path.Combine(bin, "FlightDataRecorderSz.exe");
+            ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "");
+            psi.UseShellExecute = false;
+            psi.EnvironmentVariables["HOME"] = home;
+            psi.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
+            using (Process program = Process.Start(psi))
+            {
+                try
+                {
+                    Stopwatch sw = Stopwatch.StartNew();
+                    while (!File.Exists(Path.Combine(output, "TutorialFlight", "SzFDR.fltlog")) && sw.ElapsedMilliseconds < 30000)
+                        System.Threading.Thread.Sleep(100);
+                }
+                finally
+                {
+                    program.Kill();
+                    key.DeleteValue("SetupPath");
+                }
+            }
+
+            DialogFltLogOpenSz dialog = new DialogFltLogOpenSz();
+            dialog.FltLogDirectory = output;
+            dialog.Show();
+            Application.DoEvents();
+            Assert.Equal("TutorialFlight", dialog.SelectedFlightLog.Key);
+            Assert.Equal(TimeSpan.FromSeconds(180), dialog.SelectedFlightLog.Duration);
+            dialog.Close();
         }
     }
 }
