@@ -68,5 +68,49 @@ namespace dorronor.Tests
             Assert.Throws<InvalidChar>(() => KeyAnalyser.AnalyseKey(new string('S', 147) + "!", out user, out product));
             Assert.Throws<ChecksumFailed>(() => KeyAnalyser.AnalyseKey(new string('S', 148), out user, out product));
         }
+
+        class Place : dorronor.Utils.SzISelectable
+        {
+            public Place(string pCountry, string pCity) { selCrit1 = pCountry; selCrit2 = pCity; }
+            public string strAllCrit1 { get { return "*1"; } }
+            public string strAllCrit2 { get { return "*2"; } }
+            public string selCrit1 { get; private set; }
+            public string selCrit2 { get; private set; }
+        }
+
+        [Fact]
+        public void DataSelectorFiltersByOneAndBothCriteriaAndAllRestores()
+        {
+            SzBindingList<Place> sel = new SzBindingList<Place>();
+            foreach (string[] p in new[] { new[] { "DE", "Berlin" }, new[] { "DE", "Bonn" }, new[] { "CH", "Bern" }, new[] { "DE", "Berlin" } })
+                sel.Add(new Place(p[0], p[1]));
+            BindingList<string> crit1 = new BindingList<string>(), crit2 = new BindingList<string>();
+            SzDataSelector<Place> selector = new SzDataSelector<Place>(sel, crit1, crit2);
+            Assert.Equal(new[] { "*1", "CH", "DE" }, crit1);
+
+            selector.filterList("DE", "Berlin");
+            Assert.Equal(2, selector.CountCurrentList);
+            selector.filterList("CH");
+            Assert.Equal("*2", selector.curFilteredCrit2);
+            Assert.Equal(new[] { "*2", "Bern" }, crit2);
+            Assert.Equal(1, selector.CountCurrentList);
+            selector.filterList("*1", "*2");
+            Assert.Equal(4, selector.CountCurrentList);
+        }
+
+        [Fact]
+        public void RefPointTakesFeetAsIntAndMetresAsDoubleAndRounds()
+        {
+            SzRefPoint feet = new SzRefPoint(47.123456789, 8.5, 1000, 90.123456);
+            SzRefPoint metres = new SzRefPoint(47.123456789, 8.5, 304.8, 90.123456);
+
+            Assert.Equal(304.8, feet.AltitudeInMeters, 4);
+            Assert.Equal(metres.AltitudeInMeters, feet.AltitudeInMeters);
+            Assert.Equal(1000, metres.AltitudeInFt);
+            Assert.Equal(47.1234568, feet.Latitude);
+            Assert.Equal(90.1235, feet.Heading);
+            Assert.Equal("N47° 07' 24.44\"", feet.LatitudeStringSec);
+            Assert.Equal("E008° 30.0000'", feet.LongitudeString);
+        }
     }
 }

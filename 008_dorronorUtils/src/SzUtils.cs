@@ -12,8 +12,6 @@ namespace dorronor.Utils
     /// </summary>
     public static class SzUtils
     {
-        private const double FeetPerMeter = 1.0 / 0.3048;
-
         #region TimeSpan
 
         /// <summary>
@@ -238,7 +236,7 @@ namespace dorronor.Utils
 
         public static double metersToFeet(this double pMeters)
         {
-            return pMeters * FeetPerMeter;
+            return pMeters / 0.3048;
         }
 
         #endregion
