@@ -282,7 +282,8 @@ public class FormExpImportOptionsBase : SzForm {
         // 
         // panelBottom
         // 
-        this.panelBottom.AutoSize = true;
+        // Fixed size: Mono sizes an auto-sized panel with bottom-anchored buttons to 0 height.
+        this.panelBottom.AutoSize = false;
         this.panelBottom.Controls.Add(this.buttonReset);
         this.panelBottom.Controls.Add(this.buttonCancel);
         this.panelBottom.Controls.Add(this.buttonOK);
