@@ -153,6 +153,9 @@ namespace dorronor.UI
                 if (e.ColumnIndex == dgv.Columns["font"].Index)
                 {
                     e.CellStyle.Font = _myFontList[e.RowIndex].font;
+                    // Formatted here: Mono's grid converts a font without a culture and fails.
+                    e.Value = FontMgr.getDisplayString(_myFontList[e.RowIndex].font);
+                    e.FormattingApplied = true;
                 }
             }
             catch { }
