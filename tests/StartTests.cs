@@ -49,12 +49,14 @@ namespace dorronor.Tests
             string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "004_dorronorFlightDataRecorderSz", "bin", "Debug");
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\microsoft games\flight simulator\10.0");
             key.SetValue("SetupPath", Path.Combine(bin, "..", "..", "..", "stubs", "fsx"));
+            key.Flush();
             bool mono = Type.GetType("Mono.Runtime") != null;
             string exe = Path.Combine(bin, "FlightDataRecorderSz.exe");
             ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "");
             psi.UseShellExecute = false;
-            psi.EnvironmentVariables["HOME"] = home;
-            psi.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
+            // fresh settings and output folder; the registry stays the user's
+            psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(home, ".config");
+            psi.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(home, ".local", "share");
             using (Process program = Process.Start(psi))
             {
                 try
