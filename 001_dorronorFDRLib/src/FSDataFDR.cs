@@ -203,12 +203,7 @@ namespace dorronor.FDRLib
 
         public static void setupFunc(SimConnect pSimConnect, SimConnectHandler.DataDefintionID pId)
         {
-            pSimConnect.AddToDataDefinition(pId, "PLANE LATITUDE", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-            pSimConnect.AddToDataDefinition(pId, "PLANE LONGITUDE", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-            pSimConnect.AddToDataDefinition(pId, "PLANE ALTITUDE", "feet", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-            pSimConnect.AddToDataDefinition(pId, "PLANE PITCH DEGREES", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-            pSimConnect.AddToDataDefinition(pId, "PLANE BANK DEGREES", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-            pSimConnect.AddToDataDefinition(pId, "PLANE HEADING DEGREES TRUE", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
+            FSDataPosAbs.FillDataDefinition(pSimConnect, pId);
             pSimConnect.AddToDataDefinition(pId, "ELEVATOR POSITION", "percent", SIMCONNECT_DATATYPE.FLOAT32, 0.0f, SimConnect.SIMCONNECT_UNUSED);
             pSimConnect.AddToDataDefinition(pId, "AILERON POSITION", "percent", SIMCONNECT_DATATYPE.FLOAT32, 0.0f, SimConnect.SIMCONNECT_UNUSED);
             pSimConnect.AddToDataDefinition(pId, "RUDDER POSITION", "percent", SIMCONNECT_DATATYPE.FLOAT32, 0.0f, SimConnect.SIMCONNECT_UNUSED);

@@ -58,13 +58,21 @@ namespace dorronor.SimConnectUtils
 
         public static void setupFunc(SimConnect pSimConnect, SimConnectHandler.DataDefintionID pId)
         {
+            FillDataDefinition(pSimConnect, pId);
+            pSimConnect.RegisterDataDefineStruct<FSDataPosAbs>(pId);
+        }
+
+        /// <summary>
+        /// The six values in field order, for types that begin with them.
+        /// </summary>
+        public static void FillDataDefinition(SimConnect pSimConnect, SimConnectHandler.DataDefintionID pId)
+        {
             pSimConnect.AddToDataDefinition(pId, "PLANE LATITUDE", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
             pSimConnect.AddToDataDefinition(pId, "PLANE LONGITUDE", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
             pSimConnect.AddToDataDefinition(pId, "PLANE ALTITUDE", "feet", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
             pSimConnect.AddToDataDefinition(pId, "PLANE PITCH DEGREES", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
             pSimConnect.AddToDataDefinition(pId, "PLANE BANK DEGREES", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
             pSimConnect.AddToDataDefinition(pId, "PLANE HEADING DEGREES TRUE", "degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-            pSimConnect.RegisterDataDefineStruct<FSDataPosAbs>(pId);
         }
     }
 
