@@ -12,8 +12,10 @@ namespace dorronor.Tests
 {
     public class StartTests
     {
-        [Fact]
-        public void TheProgramConnectsToTheSimulatorAndEnablesRecordOnceTheSimulationRuns()
+        /// <summary>
+        /// Sets the program up as its splash screen does; gives the simulator's folder.
+        /// </summary>
+        internal static string InitApplication()
         {
             // the simulator's installer names its folder in the registry; the setting FSPath is empty
             string fsx = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "fsx"));
@@ -28,6 +30,13 @@ namespace dorronor.Tests
             {
                 key.DeleteValue("SetupPath");
             }
+            return fsx;
+        }
+
+        [Fact]
+        public void TheProgramConnectsToTheSimulatorAndEnablesRecordOnceTheSimulationRuns()
+        {
+            string fsx = InitApplication();
             Assert.Equal(fsx, dorronor.UI.FSPFileMgr.getPath(dorronor.UI.FSPFileMgr.DirType.FSDir));
             FormMainSz form = new FormMainSz();
             form.Setup();

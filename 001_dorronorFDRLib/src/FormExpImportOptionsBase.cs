@@ -109,10 +109,14 @@ public class FormExpImportOptionsBase : SzForm {
         this.ShowExportExampleText();
         this.ShowImportExampleText();
     }
+    // The tab control's handle is created first: without one, Mono's TabControl only stores the
+    // index and keeps showing the page shown last.
     public void SelectExportPage() {
+        IntPtr handle = tabControl.Handle;
         tabControl.SelectedTab = tabPageExport;
     }
     public void SelectImportPage() {
+        IntPtr handle = tabControl.Handle;
         tabControl.SelectedTab = tabPageImport;
     }
 

@@ -1477,6 +1477,7 @@ namespace dorronor.FDRLib {
           impFileStream = new StreamReader(importFileDialog.FileName);
         }
 
+        _SaveMarks(); // the loaded log's marks and interval, before the imported log replaces it
         // The import is capped by the same limit as recording.
         ApplRecorder.Import(impFileStream, RecordingLimit);
 
@@ -2404,7 +2405,11 @@ namespace dorronor.FDRLib {
       get { return splitContainer1.Panel2Collapsed; }
       set {
         splitContainer1.Panel2Collapsed = value;
-        splitContainer1.BorderStyle = splitContainer1.Panel2Collapsed ? BorderStyle.None : BorderStyle.Fixed3D;
+        // Mono recreates the children's handles for a new border and leaves their old windows on
+        // top; there the border is set only before the window exists.
+        if (!splitContainer1.IsHandleCreated || Type.GetType("Mono.Runtime") == null) {
+          splitContainer1.BorderStyle = splitContainer1.Panel2Collapsed ? BorderStyle.None : BorderStyle.Fixed3D;
+        }
         flightLogInterval.ZoomFactor = splitContainer1.Panel2Collapsed ? 4.5d : 3d;
       }
     }

@@ -48,6 +48,8 @@ namespace dorronor.SimConnectUtils
         public const int WM_USER_SIMCONNECT = 0x0402;
 
         private SimConnect _simConnect;
+        // held while the connection opens, so that its first message waits for _simConnect
+        private readonly object _openLock = new object();
         private Status _status = Status.ConnectionClosed;
         private Dictionary<Type, DataDefintionID> _dataDefinitions = new Dictionary<Type, DataDefintionID>();
         private Dictionary<string, ClientEventID> _clientEvents = new Dictionary<string, ClientEventID>();
@@ -81,14 +83,17 @@ namespace dorronor.SimConnectUtils
         /// </summary>
         public void open(string pAppName, IntPtr pHWnd)
         {
-            SimConnect sc = new SimConnect(pAppName, pHWnd, WM_USER_SIMCONNECT, null, 0);
-            sc.OnRecvOpen += new RecvOpenEventHandler(simConnect_OnRecvOpen);
-            sc.OnRecvQuit += new RecvQuitEventHandler(simConnect_OnRecvQuit);
-            sc.OnRecvEvent += new RecvEventEventHandler(simConnect_OnRecvEvent);
-            sc.OnRecvEventFrame += new RecvEventFrameEventHandler(simConnect_OnRecvEventFrame);
-            sc.OnRecvSimobjectData += new RecvSimobjectDataEventHandler(simConnect_OnRecvSimobjectData);
-            sc.OnRecvAssignedObjectId += new RecvAssignedObjectIdEventHandler(simConnect_OnRecvAssignedObjectId);
-            _simConnect = sc;
+            lock (_openLock)
+            {
+                SimConnect sc = new SimConnect(pAppName, pHWnd, WM_USER_SIMCONNECT, null, 0);
+                sc.OnRecvOpen += new RecvOpenEventHandler(simConnect_OnRecvOpen);
+                sc.OnRecvQuit += new RecvQuitEventHandler(simConnect_OnRecvQuit);
+                sc.OnRecvEvent += new RecvEventEventHandler(simConnect_OnRecvEvent);
+                sc.OnRecvEventFrame += new RecvEventFrameEventHandler(simConnect_OnRecvEventFrame);
+                sc.OnRecvSimobjectData += new RecvSimobjectDataEventHandler(simConnect_OnRecvSimobjectData);
+                sc.OnRecvAssignedObjectId += new RecvAssignedObjectIdEventHandler(simConnect_OnRecvAssignedObjectId);
+                _simConnect = sc;
+            }
         }
 
         public void close()
@@ -111,8 +116,11 @@ namespace dorronor.SimConnectUtils
         {
             if (pMsg != WM_USER_SIMCONNECT)
                 return false;
-            if (_simConnect != null)
-                _simConnect.ReceiveMessage();
+            SimConnect sc;
+            lock (_openLock)
+                sc = _simConnect;
+            if (sc != null)
+                sc.ReceiveMessage();
             return true;
         }
 
