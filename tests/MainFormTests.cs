@@ -86,6 +86,20 @@ namespace dorronor.Tests
             Assert.Empty(answers);
         }
 
+        /// <summary>
+        /// Gives what the screen shows of the control once the window has settled.
+        /// </summary>
+        private static Bitmap OnScreen(Control pControl)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < 500)
+                Application.DoEvents();
+            Bitmap shot = new Bitmap(pControl.Width, pControl.Height);
+            using (Graphics g = Graphics.FromImage(shot))
+                g.CopyFromScreen(pControl.PointToScreen(Point.Empty), Point.Empty, pControl.Size);
+            return shot;
+        }
+
         [Fact]
         public void ImportingKeepsTheMarksAndIntervalOfTheOpenLog()
         {
@@ -122,19 +136,6 @@ namespace dorronor.Tests
 
             Assert.Equal(new[] { false, true }, shown);
         }
-        /// <summary>
-        /// Gives what the screen shows of the control once the window has settled.
-        /// </summary>
-        private static Bitmap OnScreen(Control pControl)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < 500)
-                Application.DoEvents();
-            Bitmap shot = new Bitmap(pControl.Width, pControl.Height);
-            using (Graphics g = Graphics.FromImage(shot))
-                g.CopyFromScreen(pControl.PointToScreen(Point.Empty), Point.Empty, pControl.Size);
-            return shot;
-        }
 
         [Fact]
         public void TheMiniWindowIsTheToolbarWhereTheOptionsPutItAndFullWindowBringsTheTimelineBack()
@@ -158,6 +159,7 @@ namespace dorronor.Tests
                 for (int y = 0; y < before.Height; y++)
                     Assert.Equal(before.GetPixel(x, y), after.GetPixel(x, y));
         }
+
         [Fact]
         public void ARecordingFrequencyConfirmedInMoreOptionsIsUsedAndSaved()
         {
