@@ -47,7 +47,7 @@ namespace dorronor.Tests
 
         private T Field<T>(string pName)
         {
-            return (T)typeof(FormMainBase).GetField(pName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_form);
+            return Field<T>(_form, pName);
         }
 
         private T Field<T>(object pObject, string pName)
