@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using dorronor.FDRLib;
 using dorronor.FlightDataRecorderSz;
 using dorronor.FSSimObjects;
@@ -112,6 +114,28 @@ namespace dorronor.Tests
             Assert.Equal(47.4617, pos.latitude, 6);
             Assert.Equal(483.0, pos.altitude, 6);
             Assert.Equal(0.0, pos.heading, 6);
+        }
+
+        [Fact]
+        public void ALogFileHoldingOtherTypesIsNotRead()
+        {
+            FDRFlightLogBase log = Import(Flight);
+            using (FileStream fs = new FileStream(log.LogFileFullName, FileMode.Append))
+                new BinaryFormatter().Serialize(fs, new System.Collections.ArrayList { "other" });
+
+            FDRFlightLogBase reopened = FDRFlightLogSz.CreateFromLogDirectory(log.LogDirectory, true);
+            Assert.Throws<SerializationException>(() => reopened.LoadRecItems());
+        }
+
+        [Fact]
+        public void ARecordingStoppedBeforeItsFirstSampleLoadsWithNothingToShow()
+        {
+            AppData.Recorder.Start();
+            AppData.Recorder.Stop();
+            FlightDataPlayer player = Load(AppData.Recorder.FlightLog);
+
+            Assert.False(player.IsShowAllowed);
+            player.Show(TimeSpan.Zero);
         }
 
         [Fact]

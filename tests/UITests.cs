@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Windows.Forms;
 using dorronor.ProductKeyAna;
 using dorronor.UI;
 using Xunit;
@@ -57,6 +58,7 @@ namespace dorronor.Tests
             list.Sort("Nr", ListSortDirection.Ascending);
 
             Assert.Equal(ListChangedType.Reset, announced);
+            Assert.True(((IBindingList)list).IsSorted);
             Assert.Equal(new[] { 1, 2, 3 }, new[] { list[0].Nr, list[1].Nr, list[2].Nr });
         }
 
@@ -107,10 +109,35 @@ namespace dorronor.Tests
             Assert.Equal(304.8, feet.AltitudeInMeters, 4);
             Assert.Equal(metres.AltitudeInMeters, feet.AltitudeInMeters);
             Assert.Equal(1000, metres.AltitudeInFt);
+            Assert.Equal(7, new SzRefPoint(0, 0, 7, 0).AltitudeInFt);
             Assert.Equal(47.1234568, feet.Latitude);
             Assert.Equal(90.1235, feet.Heading);
             Assert.Equal("N47° 07' 24.44\"", feet.LatitudeStringSec);
             Assert.Equal("E008° 30.0000'", feet.LongitudeString);
+        }
+
+        [Fact]
+        public void ARunwayReferencePointNamesItsAirportAndRunway()
+        {
+            MsgMgr.DirectoryName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Messages");
+            MsgMgr.load("en");
+            SzRefPointRunway runway = new SzRefPointRunway(50.045, 8.587, 364, 249.0, "EDDF", "25C");
+
+            Assert.Contains("EDDF runway 25C", runway.DisplayText);
+            Assert.Contains("EDDF, runway 25C", runway.ToolTipText);
+        }
+
+        [Fact]
+        public void OnlyACellOfAButtonColumnIsAButtonCell()
+        {
+            DataGridView grid = new DataGridView();
+            grid.Columns.Add(new DataGridViewButtonColumn());
+            grid.Columns.Add(new DataGridViewTextBoxColumn());
+
+            Assert.True(SzDataGridView.IsANonHeaderButtonCell(grid, new DataGridViewCellEventArgs(0, 0)));
+            Assert.False(SzDataGridView.IsANonHeaderButtonCell(grid, new DataGridViewCellEventArgs(1, 0)));
+            Assert.False(SzDataGridView.IsANonHeaderButtonCell(grid, new DataGridViewCellEventArgs(0, -1)));
+            Assert.False(SzDataGridView.IsANonHeaderButtonCell(grid, new DataGridViewCellEventArgs(-1, 0)));
         }
     }
 }

@@ -311,7 +311,7 @@ namespace dorronor.FDRLib
 					{
 						FDRFlightLogBase flog = _CreateFlightLogFromDir(dir);
 						// Directories without a log file are skipped.
-						if (flog.LogFileExists)
+						if (flog != null && flog.LogFileExists)
 						{
 							_flightLogList.Add(flog);
 							// The initial log is found by property values, because pInitialLog

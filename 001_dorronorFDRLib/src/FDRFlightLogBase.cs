@@ -5,6 +5,7 @@ using System.Linq;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using dorronor.Utils;
@@ -136,7 +137,7 @@ namespace dorronor.FDRLib
             try
             {
                 logFileStream = new FileStream(LogFileFullName, FileMode.Open, FileAccess.Read);
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter { Binder = new LogFileBinder() };
                 while (logFileStream.Position < logFileStream.Length)
                 {
                     Object o = bf.Deserialize(logFileStream);
@@ -148,6 +149,7 @@ namespace dorronor.FDRLib
             }
             catch (Exception ex)
             {
+                _recItemsAll = null; // a partly read log is not kept
                 throw ex;
             }
             finally
@@ -176,7 +178,7 @@ namespace dorronor.FDRLib
             try
             {
                 lFileStreamSum = new FileStream(LogSumFullName, FileMode.Open, FileAccess.Read);
-                BinaryFormatter lBinaryFormatter = new BinaryFormatter();
+                BinaryFormatter lBinaryFormatter = new BinaryFormatter { Binder = new LogFileBinder() };
                 Object lObject = lBinaryFormatter.Deserialize(lFileStreamSum);
 
                 RecItemSummary lRIS = lObject as RecItemSummary;
@@ -246,7 +248,7 @@ namespace dorronor.FDRLib
                 try
                 {
                     lFileStreamEdtInfo = new FileStream(EditInfoFileFullName, FileMode.Open, FileAccess.Read);
-                    BinaryFormatter lBinaryFormatter = new BinaryFormatter();
+                    BinaryFormatter lBinaryFormatter = new BinaryFormatter { Binder = new LogFileBinder() };
                     Object lObject = lBinaryFormatter.Deserialize(lFileStreamEdtInfo);
                     _editingInfo = lObject as EditingInfo; 
                 }
@@ -294,7 +296,9 @@ namespace dorronor.FDRLib
                 lBinaryFormatter.Serialize(lFileStreamEdtInfo, lEditInfo);
             }
             catch
-            { }
+            {
+                return; // not saved: the next call tries again
+            }
             finally
             {
                 if (lFileStreamEdtInfo != null)
@@ -305,6 +309,35 @@ namespace dorronor.FDRLib
             }
 
             _editingInfo = lEditInfo;
+        }
+
+        #endregion
+
+        #region Log File Types
+
+        /// <summary>
+        /// Lets the log, summary and edit info files give back only the types this program writes
+        /// to them (record items, their data, edit info and marks, and lists of these); any other
+        /// type stops the reading.
+        /// </summary>
+        private class LogFileBinder : SerializationBinder
+        {
+            static readonly Type[] _typesWritten = { typeof(RecItem), typeof(FSDataFDR), typeof(FSLightState), typeof(SzLightStateFS), typeof(EditingInfo), typeof(MarkUserDef) };
+
+            public override Type BindToType(string pAssemblyName, string pTypeName)
+            {
+                Type lType = Type.GetType(pTypeName + ", " + pAssemblyName, false);
+                if (lType == null || !IsWritten(lType))
+                    throw new SerializationException(pTypeName);
+                return lType;
+            }
+
+            static bool IsWritten(Type pType)
+            {
+                if (pType.IsGenericType && pType.GetGenericTypeDefinition() == typeof(List<>))
+                    return IsWritten(pType.GetGenericArguments()[0]);
+                return _typesWritten.Any(t => t.IsAssignableFrom(pType));
+            }
         }
 
         #endregion

@@ -189,7 +189,7 @@ public virtual void PlayInit (TimeSpan pTimePlayStart, TimeSpan pTimePlayStop, P
 	// Empty or reversed intervals are ignored without error.
 	if (pTimePlayStop <= pTimePlayStart) return;
 
-	if (SimObjectsToShow.Count != 0)
+	if (SimObjectsToShow.Count != 0 || _playData.UserAcft != null)
 		_Stop(false);
 
 	_playData = new PlayData();
@@ -813,7 +813,9 @@ private void ExportMarksUserDef(System.IO.TextWriter textWriter, TimeSpan pBeg, 
 
 		public Boolean IsShowAllowed
 		{
-			get { return !IsActive && FlightLog != null && RecItemsAll.Count > 0; }
+			// A log without a position, e.g. a recording stopped before its first sample, has
+			// nothing to show.
+			get { return !IsActive && FlightLog != null && RecItemsAll.Exists(ri => ri is RecItemUAPos); }
 		}
 
 		public Boolean IsPauseOnAllowed

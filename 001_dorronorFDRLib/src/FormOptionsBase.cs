@@ -59,6 +59,10 @@ namespace dorronor.FDRLib {
 			numUpDownCurrHeight.Value			= ApplOptions.SizeCurrPosition.Height;
 			numUpDownUserWidth.Value			= ApplOptions.SizeUserMarks.Width;
 			numUpDownUserHeight.Value			= ApplOptions.SizeUserMarks.Height;
+			// Called directly for the same reason as trackBarMiniFormOpacity_ValueChanged below:
+			// the example marks take the stored size and the managed colour.
+			numUpDownCurr_ValueChanged (null, null);
+			numUpDownUser_ValueChanged (null, null);
 
 			comboBoxShowAcft.DataSource		= ApplOptions.GetAllShowAircraftDescr();
 			comboBoxShowAcft.DisplayMember	= "displayText";

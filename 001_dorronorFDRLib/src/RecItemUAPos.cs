@@ -485,23 +485,23 @@ namespace dorronor.FDRLib
             { // Current header tag refers to spoilers handle
               recData.SpoilersHandlePosition=ExpOptions.ParseFloat(pHeaderTags[ii],pDataStrings[ii],0,100);
             }
-            else if(pHeaderTags[ii].Equals(TagFlapsIndex,StringComparison.InvariantCulture))
+            else if(pHeaderTags[ii].Equals(TagFlapsIndex,StringComparison.InvariantCultureIgnoreCase))
             { // Current header tag refers to flaps index
               recData.FlapsHandleIndex=ExpOptions.ParseInt(pHeaderTags[ii],pDataStrings[ii],0,20);
             }
-            else if(pHeaderTags[ii].Equals(TagFlapsTrailLeftPct,StringComparison.InvariantCulture))
+            else if(pHeaderTags[ii].Equals(TagFlapsTrailLeftPct,StringComparison.InvariantCultureIgnoreCase))
             { // Current header tag refers to flaps trailing edge left
               recData.FlapsTrailingEdgeLeftPct=ExpOptions.ParseFloat(pHeaderTags[ii],pDataStrings[ii],0,100);
             }
-            else if(pHeaderTags[ii].Equals(TagFlapsTrailRightPct,StringComparison.InvariantCulture))
+            else if(pHeaderTags[ii].Equals(TagFlapsTrailRightPct,StringComparison.InvariantCultureIgnoreCase))
             { // Current header tag refers to flaps trailing edge right
               recData.FlapsTrailingEdgeRightPct=ExpOptions.ParseFloat(pHeaderTags[ii],pDataStrings[ii],0,100);
             }
-            else if(pHeaderTags[ii].Equals(TagFlapsLeadLeftPct,StringComparison.InvariantCulture))
+            else if(pHeaderTags[ii].Equals(TagFlapsLeadLeftPct,StringComparison.InvariantCultureIgnoreCase))
             { // Current header tag refers to flaps leading edge left
               recData.FlapsLeadingEdgeLeftPct=ExpOptions.ParseFloat(pHeaderTags[ii],pDataStrings[ii],0,100);
             }
-            else if(pHeaderTags[ii].Equals(TagFlapsLeadRightPct,StringComparison.InvariantCulture))
+            else if(pHeaderTags[ii].Equals(TagFlapsLeadRightPct,StringComparison.InvariantCultureIgnoreCase))
             { // Current header tag refers to flaps leading edge right
               recData.FlapsLeadingEdgeRightPct=ExpOptions.ParseFloat(pHeaderTags[ii],pDataStrings[ii],0,100);
             }

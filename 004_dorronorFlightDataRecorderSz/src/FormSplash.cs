@@ -17,8 +17,11 @@ namespace dorronor.FlightDataRecorderSz
     /// </summary>
     public override void initApplication()
       {
-	  // Carries user settings over from an earlier install before anything reads them.
-	  Settings.Default.Upgrade();										// first thing to do
+	  // Carries user settings over from an earlier install before anything reads them, only while
+	  // this version's settings were never saved (SaveProperties clears IsFirstStartup), so later
+	  // changes are not overwritten by the earlier install's.
+	  if (Settings.Default.IsFirstStartup)
+	    Settings.Default.Upgrade();										// first thing to do
 	  Settings.Default.Reload();
 	  _appOptions = new AppOptions();                   // create now that propeties are available
 	  AppOptionsBase.SetInstance(_appOptions);

@@ -77,6 +77,7 @@ namespace dorronor.UI
                 if (rk != null)
                 {
                     object objDir = rk.GetValue("SetupPath");
+                    rk.Close();
 
                     if (objDir != null)
                     {

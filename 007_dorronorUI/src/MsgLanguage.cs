@@ -47,8 +47,8 @@ namespace dorronor.UI
             if (obj == null || !(obj is MsgLanguage))
                 return false;
 
-            // Compares keys with ordinal, case-sensitive string equality. A null key throws here.
-            return _language.Equals(((MsgLanguage)obj)._language);
+            // Compares keys with ordinal, case-sensitive string equality; two null keys are equal.
+            return string.Equals(_language, ((MsgLanguage)obj)._language);
         }
 
         public static bool operator !=(MsgLanguage a, MsgLanguage b)
@@ -66,7 +66,7 @@ namespace dorronor.UI
 
         public override int GetHashCode()
         {
-            return _language.GetHashCode();
+            return _language == null ? 0 : _language.GetHashCode();
         }
 
         #endregion

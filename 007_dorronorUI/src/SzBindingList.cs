@@ -42,6 +42,14 @@ namespace dorronor.UI
 			get { return true; }
 		}
 
+		/// <summary>
+		/// Sorted while a sort is stored, so a bound grid shows it and toggles its direction.
+		/// </summary>
+		protected override bool IsSortedCore
+		{
+			get { return HasSortCriteria; }
+		}
+
 		protected override ListSortDirection SortDirectionCore
 		{
 			get

@@ -189,8 +189,8 @@ namespace dorronor.UI
 				r.Height = ItemHeight - 5;
 				r.X = 4;
 				r.Y += 1;
-				// This brush is created per item and never disposed.
-				g.FillRectangle(new SolidBrush(color), r);
+				using (SolidBrush lBrush = new SolidBrush(color))
+					g.FillRectangle(lBrush, r);
 				g.DrawRectangle(_penForeColor, r);
 
 				// Draw name
@@ -261,6 +261,20 @@ namespace dorronor.UI
 				_brushBackColor.Dispose();
 			}
 			_brushBackColor = new SolidBrush(BackColor);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			// The brushes, pen and fonts are the control's own.
+			if (disposing)
+			{
+				if (_brushBackColor != null) _brushBackColor.Dispose();
+				if (_brushForeColor != null) _brushForeColor.Dispose();
+				if (_penForeColor != null) _penForeColor.Dispose();
+				if (_fontSys != null) _fontSys.Dispose();
+				if (_fontNonSys != null) _fontNonSys.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 	}
 }

@@ -95,8 +95,9 @@ namespace dorronor.UI
 
         public static bool IsANonHeaderButtonCell(DataGridView senderGrid, DataGridViewCellEventArgs cellEvent)
         {
-            // A RowIndex of -1 means the header row, which is not treated as a button click.
-            if ((senderGrid.Columns[cellEvent.ColumnIndex] is DataGridViewButtonColumn) &&
+            // A RowIndex of -1 means the header row and a ColumnIndex of -1 the row header, neither
+            // is treated as a button click.
+            if (cellEvent.ColumnIndex != -1 && (senderGrid.Columns[cellEvent.ColumnIndex] is DataGridViewButtonColumn) &&
                 (cellEvent.RowIndex != -1))
                     return true;
             return false;

@@ -130,9 +130,11 @@ namespace dorronor.UI
 
         public static Point GetSubformLocation(Form subForm, Form parentForm, ContentAlignment align)
         {
-            // The origin is Point.Empty and the size is the parent's ClientSize, so the result is
-            // in the parent's client coordinates with the form always inside.
-            return GetDockingLocation(subForm, Point.Empty, parentForm.ClientSize, align, true, true);
+            // Placed over the parent's client area on the screen, where the working area applies,
+            // and given back in the parent's client coordinates with the form always inside.
+            Point origin = parentForm.PointToScreen(Point.Empty);
+            Point pt = GetDockingLocation(subForm, origin, parentForm.ClientSize, align, true, true);
+            return new Point(pt.X - origin.X, pt.Y - origin.Y);
         }
 
         public static Point GetLocationAlignedInScreen(Form formToAlign, ContentAlignment align)

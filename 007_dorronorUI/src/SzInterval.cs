@@ -250,12 +250,14 @@ namespace dorronor.UI
         public void SetNewMaximum(TimeSpan pMax)
         {
             // The cross limits are cleared first so the old values cannot clamp the new range.
-            // SelectAll then moves both bars, and any value change restores the limits through the
-            // ValueChanged handlers.
+            // SelectAll then moves both bars, and the limits are set again afterwards, as the
+            // ValueChanged handlers do, also when neither bar moved.
             trackBarBeg.Upperlimit = null;
             trackBarEnd.Lowerlimit = null;
             Maximum = pMax;
             SelectAll();
+            trackBarEnd.Lowerlimit = trackBarBeg.Value;
+            trackBarBeg.Upperlimit = trackBarEnd.Value;
         }
 
         public void SelectAll()

@@ -90,6 +90,8 @@ namespace dorronor.UI
 		#endregion methods/events
 
 		#region INotifyPropertyChanged
+		// Subscribers are not part of the mark and are not serialized with it.
+		[field: NonSerialized]
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		protected virtual void OnPropertyChanged(string pPropertyName)

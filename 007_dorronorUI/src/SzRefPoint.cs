@@ -72,8 +72,8 @@ namespace dorronor.UI
         }
         public int AltitudeInFt
         {
-            // The int cast truncates toward zero rather than rounding.
-            get { return (int)SzUtils.metersToFeet(_altitude); }
+            // Rounded to whole feet, so feet given to the int constructor come back unchanged.
+            get { return (int)Math.Round(SzUtils.metersToFeet(_altitude)); }
         }
 
         [Category("Data")]
@@ -86,7 +86,7 @@ namespace dorronor.UI
         {
             get
             {
-                // Altitude is passed as truncated whole feet, not meters; the last two arguments
+                // Altitude is passed as rounded whole feet, not meters; the last two arguments
                 // are always zero here.
                 return new PosAbs(Latitude, Longitude, Heading, AltitudeInFt, 0.0, 0.0);
             }

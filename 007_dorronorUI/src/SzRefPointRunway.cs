@@ -38,6 +38,13 @@ namespace dorronor.UI
 
 		/* Properties
 		 * ------------------------------------------------------------------------------------------------------------ */
+		/// <summary>
+		/// Own message keys, e.g. "970RefPointRunway": the texts have two more placeholders, for
+		/// the airport and the runway.
+		/// </summary>
+		protected static new string MsgKeyText { get { return MsgPrefix + "RefPointRunway"; } }
+		protected static new string MsgKeyToolTipText { get { return MsgPrefix + "RefPointRunwayToolTip"; } }
+
 		[Category("Data")]
 		public string Icao
 		{

@@ -45,6 +45,8 @@ namespace dorronor.UIExample
         {
             MsgMgr.addMsgManually("970RefPoint", "{0} {1}  {2} ft ({3} m)  heading {4}");
             MsgMgr.addMsgManually("970RefPointToolTip", "lat {0}, lon {1}");
+            MsgMgr.addMsgManually("970RefPointRunway", "{5} {6}: {0} {1}  {2} ft ({3} m)  heading {4}");
+            MsgMgr.addMsgManually("970RefPointRunwayToolTip", "{5} {6}: lat {0}, lon {1}");
 
             SzBindingList<Runway> runways = new SzBindingList<Runway>();
             runways.Add(new Runway("Germany", "EDDF", "25C", 50.0450, 8.5870, 364, 249.0));
