@@ -541,6 +541,9 @@ namespace dorronor.UI
             foreach (var item in toDelete)
             {
                 MarkLabelParent.Controls.Remove(item);
+                // The label goes with its mark: it stops following the mark and frees its handle.
+                ((SzMarkLabel)item).Mark.PropertyChanged -= Mark_PropertyChanged;
+                item.Dispose();
             }
         }
 
