@@ -55,7 +55,7 @@ namespace dorronor.Tests
         {
             string home = Path.Combine(Path.GetTempPath(), "fdrhome" + Guid.NewGuid().ToString("N"));
             string output = Path.Combine(home, ".config", "dorronor", "FlightDataRecorderSz", "Data");
-            string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "004_dorronorFlightDataRecorderSz", "bin", "Debug");
+            string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "dorronor.FlightDataRecorderSz", "bin", "Debug");
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\microsoft games\flight simulator\10.0");
             key.SetValue("SetupPath", Path.Combine(bin, "..", "..", "..", "stubs", "fsx"));
             key.Flush();
