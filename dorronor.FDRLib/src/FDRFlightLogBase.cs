@@ -538,8 +538,7 @@ namespace dorronor.FDRLib
         {
             get
             {
-                string lFileName = Path.Combine(LogDirectory, LogFileShortName);
-                return lFileName;
+                return Path.Combine(LogDirectory, LogFileShortName);
             }
         }
 
@@ -566,8 +565,7 @@ namespace dorronor.FDRLib
         {
             get
             {
-                string lAppDataLoc = Path.Combine(LogDirectory, LogSumShortName);
-                return lAppDataLoc;
+                return Path.Combine(LogDirectory, LogSumShortName);
             }
         }
 
@@ -596,8 +594,7 @@ namespace dorronor.FDRLib
         {
             get
             {
-                string lFileName = Path.Combine(LogDirectory, FSFlightFileShortName);
-                return lFileName;
+                return Path.Combine(LogDirectory, FSFlightFileShortName);
             }
         }
 
@@ -632,8 +629,7 @@ namespace dorronor.FDRLib
         {
             get
             {
-                string lAppDataLoc = Path.Combine(LogDirectory, EditInfoFileShortName);
-                return lAppDataLoc;
+                return Path.Combine(LogDirectory, EditInfoFileShortName);
             }
         }
 

@@ -1880,7 +1880,7 @@ namespace dorronor.FDRLib {
       // At most one status icon is visible. For statuses other than established or closed, none
       // is.
       labelConnected.Visible = ApplSimConnectHandler.status == dorronor.SimConnectUtils.SimConnectHandler.Status.ConnectionEstablished && _simStarted;
-      labelSimStopped.Visible = ApplSimConnectHandler.status == dorronor.SimConnectUtils.SimConnectHandler.Status.ConnectionEstablished && _simStarted == false;
+      labelSimStopped.Visible = ApplSimConnectHandler.status == dorronor.SimConnectUtils.SimConnectHandler.Status.ConnectionEstablished && !_simStarted;
       labelDisconnected.Visible = ApplSimConnectHandler.status == dorronor.SimConnectUtils.SimConnectHandler.Status.ConnectionClosed;
     }
 

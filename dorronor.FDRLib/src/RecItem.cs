@@ -63,8 +63,7 @@ namespace dorronor.FDRLib {
         protected virtual string GetExportStringHeader() {
             // Header cells use the same format as data cells, so in blank mode the key is padded
             // to 15 characters and header and data columns line up.
-            string strExport = string.Format( this.FormatString, this.ExportKey );
-            return strExport;
+            return string.Format( this.FormatString, this.ExportKey );
         }
 
         /// <summary>
@@ -75,8 +74,7 @@ namespace dorronor.FDRLib {
         protected virtual string GetExportStringData() {
             // Uses the export culture so decimal separators match the import culture on the
             // reading side; ExpOptions must be set before any export or a null reference follows.
-            string strExport = string.Format( ExpOptions.ExpCultureInfo, this.FormatString, string.Empty );
-            return strExport;
+            return string.Format( ExpOptions.ExpCultureInfo, this.FormatString, string.Empty );
         }
 
         /// <summary>

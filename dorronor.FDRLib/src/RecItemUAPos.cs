@@ -594,8 +594,7 @@ namespace dorronor.FDRLib
           recData.longitude=longitude.Value;
           recData.altitude=altitude.Value;
           // All data checked, create new record item UAPos
-          RecItemUAPos tmpObj=new RecItemUAPos(tmStamp.Value,recData);
-          return tmpObj;
+          return new RecItemUAPos(tmStamp.Value,recData);
         }
 
         #endregion External Methods
