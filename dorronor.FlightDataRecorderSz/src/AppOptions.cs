@@ -240,8 +240,7 @@ namespace dorronor.FlightDataRecorderSz
       {
       get
 	{
-	string res = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "TutorialFlight"); ;
-	return res;
+	return Path.Combine(Path.GetDirectoryName(Application.StartupPath), "TutorialFlight");
 	}
       }
 
@@ -282,8 +281,7 @@ namespace dorronor.FlightDataRecorderSz
       {
       get
 	{
-	string res = FSPFileMgr.getPath(FSPFileMgr.DirType.MyDefaultDataDirectory);
-	return res;
+	return FSPFileMgr.getPath(FSPFileMgr.DirType.MyDefaultDataDirectory);
 	}
       }
 

@@ -31,7 +31,7 @@ namespace dorronor.FlightDataRecorderSz {
                 var recordingLevel = AppData.Options.RecordingLevel;
                 if( recordingLevel == AppOptions.DataToBeRecorded.DataSet2 ) {
                     if( _userAcftSz != null )
-                        if(((object)_userAcftSz).GetType() != typeof(SimObjFDR2)) {
+                        if(_userAcftSz.GetType() != typeof(SimObjFDR2)) {
                             // Unsubscribe before dropping the old object so it no longer raises
                             // changes into this recorder.
                             _userAcftSz.PropertyChanged -= UserAcft_PropertyChanged;
@@ -43,7 +43,7 @@ namespace dorronor.FlightDataRecorderSz {
                     }
                 } else {
                     if( _userAcftSz != null )
-                        if(((object)_userAcftSz).GetType() != typeof( SimObjFDR )) {
+                        if(_userAcftSz.GetType() != typeof( SimObjFDR )) {
                             _userAcftSz.PropertyChanged -= UserAcft_PropertyChanged;
                             _userAcftSz = null;
                         }
