@@ -66,9 +66,7 @@ namespace dorronor.UI {
 
         public static string getDisplayString(System.Drawing.Font pFont) {
             if (pFont == null) return string.Empty;
-            System.Drawing.FontConverter fc = (System.Drawing.FontConverter) System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Font));
-            string sDesc = fc.ConvertToString(pFont);
-            return sDesc;
+            return System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Font)).ConvertToString(pFont);
         }
     } // end FontMgr class
 }

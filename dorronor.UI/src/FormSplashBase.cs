@@ -34,7 +34,7 @@ namespace dorronor.UI
         /// </summary>
         protected virtual void SetFSPath(string pSettingFSPath)
         {
-            string fspath = null; ;
+            string fspath = null;
 
             if (string.IsNullOrEmpty(pSettingFSPath))
             {

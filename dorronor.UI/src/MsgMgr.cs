@@ -39,9 +39,7 @@ namespace dorronor.UI
         {
             get 
             {
-                string defPath;
-                defPath = Path.Combine(Application.StartupPath, "Messages");
-                return defPath;
+                return Path.Combine(Application.StartupPath, "Messages");
             }
         }
 

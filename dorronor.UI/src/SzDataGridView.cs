@@ -183,7 +183,7 @@ namespace dorronor.UI
             {
                 DataGridViewRow row = Rows[i];
 
-                if ((row.DataBoundItem == objToSelect) == true)
+                if (row.DataBoundItem == objToSelect)
                 {
                     // Column -1 keeps the current column.
                     SelectCell(i, -1);

@@ -140,7 +140,7 @@ namespace dorronor.UI
         public static Point GetLocationAlignedInScreen(Form formToAlign, ContentAlignment align)
         {
             // Uses the screen that contains the form's current top-left corner.
-            Screen scrn = GetSreenForLocation(formToAlign.Location);
+            Screen scrn = GetScreenForLocation(formToAlign.Location);
             return GetDockingLocation(formToAlign, scrn.WorkingArea.Location, scrn.WorkingArea.Size, align, true, true);
         }
 
@@ -222,16 +222,16 @@ namespace dorronor.UI
 
             // The screen is chosen from the anchor, not the shifted point. Min runs before Max, so
             // a form larger than the working area is pinned to Left and Top.
-            Screen sreenOfTarget = GetSreenForLocation(pt);
-            retPt.Y = Math.Min(retPt.Y, sreenOfTarget.WorkingArea.Bottom - formToDock.Height);
-            retPt.X = Math.Min(retPt.X, sreenOfTarget.WorkingArea.Right - formToDock.Width);
-            retPt.X = Math.Max(retPt.X, sreenOfTarget.WorkingArea.Left);
-            retPt.Y = Math.Max(retPt.Y, sreenOfTarget.WorkingArea.Top);
+            Screen screenOfTarget = GetScreenForLocation(pt);
+            retPt.Y = Math.Min(retPt.Y, screenOfTarget.WorkingArea.Bottom - formToDock.Height);
+            retPt.X = Math.Min(retPt.X, screenOfTarget.WorkingArea.Right - formToDock.Width);
+            retPt.X = Math.Max(retPt.X, screenOfTarget.WorkingArea.Left);
+            retPt.Y = Math.Max(retPt.Y, screenOfTarget.WorkingArea.Top);
 
             return retPt;
         }
 
-        public static Screen GetSreenForLocation(Point pPoint)
+        public static Screen GetScreenForLocation(Point pPoint)
         {
             // Sorted by left edge, so the leftmost screen is returned when no screen contains the
             // point.

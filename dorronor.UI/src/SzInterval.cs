@@ -294,18 +294,18 @@ namespace dorronor.UI
             UpdLabel(labelBeg, trackBarBeg);
             UpdLabel(labelEnd, trackBarEnd);
 
-            var x1 = GetTrackBarValueX(trackBarBeg, trackBarBeg.Value);
-            // x2 is the bar width (End pixel minus Beg pixel), using Value rather than
+            var left = GetTrackBarValueX(trackBarBeg, trackBarBeg.Value);
+            // The bar's width is the End pixel minus the Beg pixel, using Value rather than
             // PointerValue.
-            var x2 = GetTrackBarValueX(trackBarEnd, trackBarEnd.Value) - x1;
+            var width = GetTrackBarValueX(trackBarEnd, trackBarEnd.Value) - left;
             var parent = rectInterval.Parent as ScrollableControl;
             if (parent != null)
             {
                 // Only the left edge gets the scroll offset; a width does not depend on scrolling.
-                x1 += parent.AutoScrollPosition.X;
+                left += parent.AutoScrollPosition.X;
             }
 
-            var newRectIntervalBounds = new Rectangle(x1, rectInterval.Location.Y, x2, rectInterval.Height);
+            var newRectIntervalBounds = new Rectangle(left, rectInterval.Location.Y, width, rectInterval.Height);
             // aby se to nezbytecne neprekreslovalo:
             if (rectInterval.Bounds != newRectIntervalBounds)
             {
@@ -348,25 +348,25 @@ namespace dorronor.UI
             // The label shows the pointer position, not the committed Value.
             pLabel.Text = SzUtils.TimeSpanFloor(pTrackBar.PointerValue).ToString();
 
-            var x1 = GetTrackBarPointerX(pTrackBar);
-            var x2 = x1 - pLabel.Width / 2;
+            var pointerX = GetTrackBarPointerX(pTrackBar);
+            var labelX = pointerX - pLabel.Width / 2;
             // Keeps the label at least 7 px inside both ends of the track bar: with width 200 and
             // label 49, x stays within 7..144.
-            x2 = Math.Max(x2, 7);
-            x2 = Math.Min(x2, pTrackBar.Width - 7 - pLabel.Width);
+            labelX = Math.Max(labelX, 7);
+            labelX = Math.Min(labelX, pTrackBar.Width - 7 - pLabel.Width);
 
             var parent = pLabel.Parent as ScrollableControl;
             if (parent != null)
             {
                 // The offset is added after clamping, so the clamp works in unscrolled
                 // coordinates.
-                x2 += parent.AutoScrollPosition.X;
+                labelX += parent.AutoScrollPosition.X;
             }
 
             var newLocation = pLabel.Location;
-            if (newLocation.X != x2)
+            if (newLocation.X != labelX)
             {
-                pLabel.Location = new Point(x2, pLabel.Location.Y);
+                pLabel.Location = new Point(labelX, pLabel.Location.Y);
                 pLabel.Refresh();
             }
         }
