@@ -18,7 +18,7 @@ namespace dorronor.FlightDataRecorderSz {
         static FSSimObjects.FSSimObjList _FSSimObjList;
         static SimConnectHandler _simConnectHandler;
         static FlightDataRecorderSz _flightDataRecorder;
-        static FlightDataPlayer _fligtDataPlayer;
+        static FlightDataPlayer _flightDataPlayer;
 
         /// <summary>
         /// Message, font and color managers and the object list have setters because they are
@@ -56,7 +56,7 @@ namespace dorronor.FlightDataRecorderSz {
         }
 
         internal static FlightDataPlayer Player {
-            get { return _fligtDataPlayer; }
+            get { return _flightDataPlayer; }
         }
 
         public static void Initialize()
@@ -67,7 +67,7 @@ namespace dorronor.FlightDataRecorderSz {
 
             _simConnectHandler = new SimConnectHandler();
             _flightDataRecorder = new FlightDataRecorderSz();
-            _fligtDataPlayer = new FlightDataPlayer();
+            _flightDataPlayer = new FlightDataPlayer();
         }
     }
 }

@@ -9,7 +9,6 @@ using dorronor.UI;
 using dorronor.Utils;
 using dorronor.FDRLib;
 using dorronor.ProductKeyAna;
-using System.Drawing.Printing;
 
 namespace dorronor.FlightDataRecorderSz
   {
@@ -19,11 +18,11 @@ namespace dorronor.FlightDataRecorderSz
   /// </summary>
   internal class AppOptions : AppOptionsBase
     {
-    private ExpImportOptionsBase _exportOptions = new ExpImportOptions();
+    private ExpImportOptionsBase _expImportOptions = new ExpImportOptions();
 
     public override ExpImportOptionsBase ExpImportOptions
       {
-      get { return _exportOptions; }
+      get { return _expImportOptions; }
       }
 
     protected override float RecodingFrequencyProperty

@@ -38,8 +38,7 @@ namespace dorronor.FlightDataRecorderSz
         /// </summary>
         protected override FDRFlightLogBase _CreateFlightLogFromDir(string pDir)
         {
-            FDRFlightLogSz lRetVal = FDRFlightLogSz.CreateFromLogDirectory(pDir, false); //no progressviewer here as we're called synchronously during main thread
-            return lRetVal;
+            return FDRFlightLogSz.CreateFromLogDirectory(pDir, false); //no progressviewer here as we're called synchronously during main thread
         }
 
         /// <summary>

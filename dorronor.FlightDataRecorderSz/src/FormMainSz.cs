@@ -65,8 +65,8 @@ namespace dorronor.FlightDataRecorderSz {
                 try {
                     System.IO.Directory.CreateDirectory( ApplOptionsSz.OutputDirectory );
                 } catch( Exception ex ) {
-                    string fibMsg = MsgMgr.getMsg( "010ErrorCreatingOutputDirectory", ex.Message, ApplOptionsSz.OutputDirectory );
-                    System.Windows.Forms.MessageBox.Show( fibMsg, MsgMgr.getMsg( "010ErrorHeader" ),
+                    string errMsg = MsgMgr.getMsg( "010ErrorCreatingOutputDirectory", ex.Message, ApplOptionsSz.OutputDirectory );
+                    System.Windows.Forms.MessageBox.Show( errMsg, MsgMgr.getMsg( "010ErrorHeader" ),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning );
                 }
             }

@@ -140,8 +140,7 @@ namespace dorronor.FlightDataRecorderSz
         private void labelOutputDir_Click(object sender, EventArgs e)
         {
             folderBrowserDialog.SelectedPath = labelOutputDir.Text;
-            System.Windows.Forms.DialogResult lDRx = folderBrowserDialog.ShowDialog();
-            if (lDRx == System.Windows.Forms.DialogResult.OK)
+            if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 labelOutputDir.Text = folderBrowserDialog.SelectedPath;
             }

@@ -13,7 +13,7 @@ namespace dorronor.FlightDataRecorderSz
     {
     /// <summary>
     /// Order matters: settings must be upgraded and reloaded before options and messages read them,
-    /// and both singletons must be registered before the log node is created.
+    /// and both singletons must be registered before the shared objects are created.
     /// </summary>
     public override void initApplication()
       {
@@ -31,7 +31,7 @@ namespace dorronor.FlightDataRecorderSz
 	  _appMsgMgr = new AppMsgMgr(Settings.Default.LanguageDir);
 	  AppMsgMgrBase.SetInstance(_appMsgMgr);
 
-	  async_createLogNode();
+	  createSharedObjects();
       }
 
     protected override string ProductName
@@ -56,7 +56,7 @@ namespace dorronor.FlightDataRecorderSz
 
     public override string FileNameDescription
       {
-      get { return AssemblyDescription; }
+      get { return AssemblyLocation; }
       }
 
     /// <summary>
@@ -100,10 +100,7 @@ namespace dorronor.FlightDataRecorderSz
 	}
       }
 
-    /// <summary>
-    /// Despite the name this returns the path of the assembly file.
-    /// </summary>
-    private string AssemblyDescription
+    private string AssemblyLocation
       {
       get
 	{

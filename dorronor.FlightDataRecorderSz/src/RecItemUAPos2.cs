@@ -87,10 +87,8 @@ namespace dorronor.FlightDataRecorderSz
         /// </summary>
         protected override string GetExportStringHeader()
         {
-            string format = FormatString;
-
             // The base header becomes {0}, so these tags follow the base columns in the same line.
-            string retval = string.Format(format, base.GetExportStringHeader(),
+            return string.Format(FormatString, base.GetExportStringHeader(),
                 TagPause,
                 TagGroundVelocity,
                 TagAirspeedTrue, TagAirspeedIndicated,
@@ -104,7 +102,6 @@ namespace dorronor.FlightDataRecorderSz
                 TagFuelTankLeftMainLevel, TagFuelTankLeftAuxLevel, TagFuelTankLeftTipLevel,
                 TagFuelTankRightMainLevel, TagFuelTankRightAuxLevel, TagFuelTankRightTipLevel,
                 TagFuelTankExternal1Level, TagFuelTankExternal2Level);
-            return retval;
         }
 
         protected override string GetExportStringData()
@@ -113,11 +110,9 @@ namespace dorronor.FlightDataRecorderSz
             // blank separators can make numbers hard to split.
             CultureInfo ci = RecItem.ExpOptions.ExpCultureInfo;
 
-            string format = FormatString;
-
             // Argument order must mirror the tag list in GetExportStringHeader; the pause flag is
             // written as 0 or 1 through BoolToString01.
-            string retval = string.Format(ci, format, base.GetExportStringData(),
+            return string.Format(ci, FormatString, base.GetExportStringData(),
                 SzUtils.BoolToString01(IsPauseOn),
                 DataFDR2.GroundVelocity,
                 DataFDR2.AirspeedTrue, DataFDR2.AirspeedIndicated,
@@ -131,7 +126,6 @@ namespace dorronor.FlightDataRecorderSz
                 DataFDR2.FuelTankLeftMainLevel, DataFDR2.FuelTankLeftAuxLevel, DataFDR2.FuelTankLeftTipLevel,
                 DataFDR2.FuelTankRightMainLevel, DataFDR2.FuelTankRightAuxLevel, DataFDR2.FuelTankRightTipLevel,
                 DataFDR2.FuelTankExternal1Level, DataFDR2.FuelTankExternal2Level);
-            return retval;
         }
 
         #endregion

@@ -15,7 +15,7 @@ namespace dorronor.FlightDataRecorderSz
     /// Builds what the flight logs and the main window work on: the shared objects of AppData, the
     /// simulator folder and its aircraft, and the connection that logs and sim objects use.
     /// </summary>
-    private void async_createLogNode()
+    private void createSharedObjects()
       {
       SetFSPath(Settings.Default.FSPath);
       AppData.Initialize();
