@@ -107,13 +107,12 @@ namespace dorronor.UI
                 // The arguments are positional placeholders in the message template (latitude,
                 // longitude, feet, meters, heading), so reordering them breaks every localized
                 // text.
-                string res = MsgMgr.getMsg(MsgKeyText,
+                return MsgMgr.getMsg(MsgKeyText,
                     LatitudeStringSec,
                     LongitudeStringSec,
                     AltitudeInFt.ToString("N0"),
                     AltitudeInMeters.ToString("N2"),
                     Heading.ToString("N2"));
-                return res;
             }
         }
 
@@ -121,13 +120,12 @@ namespace dorronor.UI
         {
             get
             {
-                string res = MsgMgr.getMsg(MsgKeyToolTipText,
+                return MsgMgr.getMsg(MsgKeyToolTipText,
                     LatitudeStringSec,
                     LongitudeStringSec,
                     AltitudeInFt.ToString("N0"),
                     AltitudeInMeters.ToString("N2"),
                     Heading.ToString("N2"));
-                return res;
             }
         }
     }//class SzRefPoint
