@@ -129,9 +129,9 @@ namespace dorronor.frc2fdr
 
                     if (line.StartsWith("#Aircraft:"))
                     {
-                        string[] tt = Utils.SzUtils.SplitStringBySpaceQuoted(line);
-                        if (tt.Length >= 2)
-                            curAcftTitle = tt[1];
+                        string[] cells = Utils.SzUtils.SplitStringBySpaceQuoted(line);
+                        if (cells.Length >= 2)
+                            curAcftTitle = cells[1];
                     }
                     else if (line.StartsWith("#Data:"))
                     {
@@ -323,7 +323,7 @@ namespace dorronor.frc2fdr
 
                 else if (pHeaderTags[i].Equals("lights", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    Utils.SzLightStateFS ls = new dorronor.Utils.SzLightStateFS();
+                    Utils.SzLightStateFS ls = new Utils.SzLightStateFS();
                     // The value is limited to 0..1023 (ten bits), one for each light column below.
                     // The header and data orders must stay identical.
                     ls.HexVal = _convOptions.ParseInt(pHeaderTags[i], pDataStrings[i], 0, 1023);
@@ -353,10 +353,9 @@ namespace dorronor.frc2fdr
                 data.AppendFormat(" {0,-30} ", _convOptions.QuoteString(pAcftTitle));
             }
 
-            string s = pWithHeader ? header.ToString() + System.Environment.NewLine + data.ToString() :
+            return pWithHeader ? header.ToString() + System.Environment.NewLine + data.ToString() :
                 data.ToString();
 
-            return s;
         }
 
 
