@@ -6,7 +6,7 @@ namespace dorronor.FSPopulateUtils
         private FSPopulationValidator xmlValidator;
 
         public FSPopulation() : base() { }
-        public FSPopulation(string pTmpName) : base(pTmpName) { }
+        public FSPopulation(string pName) : base(pName) { }
 
         /// <summary>
         /// Creates the validator lazily on first access and reuses it afterwards; the
