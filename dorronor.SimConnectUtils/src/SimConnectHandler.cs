@@ -36,7 +36,7 @@ namespace dorronor.SimConnectUtils
 
         private enum ClientEventID { First }
 
-        private enum SystemEventID { SimStart, Pause, FiveSecs }
+        private enum SystemEventID { SimStart, Pause, Frame }
 
         public delegate void SetupFunc(SimConnect pSimConnect, DataDefintionID pId);
 
@@ -235,7 +235,7 @@ namespace dorronor.SimConnectUtils
             {
                 _frameHandlers.Remove(pEventId);
                 if (_simConnect != null)
-                    _simConnect.UnsubscribeFromSystemEvent(SystemEventID.FiveSecs);
+                    _simConnect.UnsubscribeFromSystemEvent(SystemEventID.Frame);
             }
         }
 
@@ -253,14 +253,14 @@ namespace dorronor.SimConnectUtils
         private void subscribe(FSEventIdFrame pEventId)
         {
             if (_simConnect != null)
-                _simConnect.SubscribeToSystemEvent(SystemEventID.FiveSecs, "Frame");
+                _simConnect.SubscribeToSystemEvent(SystemEventID.Frame, "Frame");
         }
 
         private void simConnect_OnRecvEvent(SimConnect sender, SIMCONNECT_RECV_EVENT data)
         {
             FSEventIdBool id = (SystemEventID)data.uEventID == SystemEventID.SimStart ? FSEventIdBool.SimStart : FSEventIdBool.Pause;
             EventHandler<EventArgsBool> h;
-            if ((SystemEventID)data.uEventID != SystemEventID.FiveSecs && _boolHandlers.TryGetValue(id, out h))
+            if ((SystemEventID)data.uEventID != SystemEventID.Frame && _boolHandlers.TryGetValue(id, out h))
                 h(this, new EventArgsBool(data.dwData != 0));
         }
 
