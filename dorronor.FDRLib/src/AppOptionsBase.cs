@@ -96,13 +96,13 @@ namespace dorronor.FDRLib {
       }
     }
     public virtual float DefRecordingFrequency {
-      get { return (float)0.5; }
+      get { return 0.5f; }
     }
     public virtual float MinRecordingFrequency {
-      get { return (float)0.125; }
+      get { return 0.125f; }
     }
     public virtual float MaxRecordingFrequency {
-      get { return (float)2; }
+      get { return 2; }
     }
     protected abstract float RecodingFrequencyProperty { get; set; }
     #endregion
@@ -114,7 +114,7 @@ namespace dorronor.FDRLib {
         float f = ShowFrequencyProperty;
         // Zero or negative values pass through unchanged, since the "as recorded" combobox entry
         // uses -1. Only positive values outside 0.125..4 are replaced by the default.
-        if (f > 0 && (f < (float)0.125 || f > 4)) {
+        if (f > 0 && (f < FlightDataPlayer.MinShowFrequency || f > FlightDataPlayer.MaxShowFrequency)) {
           f = DefShowFrequency;
         }
         return f;
@@ -123,7 +123,7 @@ namespace dorronor.FDRLib {
         // Accepts any value <= 0 (e.g. -1 for "as recorded") or 0.125..4; anything else is ignored
         // and the stored value stays unchanged.
         if (value <= 0 ||
-            (value >= (float)0.125 && value <= 4)) {
+            (value >= FlightDataPlayer.MinShowFrequency && value <= FlightDataPlayer.MaxShowFrequency)) {
           ShowFrequencyProperty = value;
         }
       }
@@ -514,9 +514,7 @@ namespace dorronor.FDRLib {
 			// The file is named after the current language, with a .pdf extension.
 			string szManualFile = Path.ChangeExtension(MsgMgr.currLang, "pdf");
 
-			string szFullManual = Path.Combine(szManualDir, szManualFile);
-
-			return szFullManual;
+			return Path.Combine(szManualDir, szManualFile);
 		}
 
 		public string ManualPath {
@@ -690,27 +688,27 @@ namespace dorronor.FDRLib {
       rc.Add(pfd);
       
       // Factor 1/2
-      pfd.Factor = (decimal)0.5;
+      pfd.Factor = 0.5m;
       pfd.displayText = MsgMgr.getMsg("030PlayFactor_1/2");
       rc.Add(pfd);
 
       // Factor 1/4
-      pfd.Factor = (decimal)0.25;
+      pfd.Factor = 0.25m;
       pfd.displayText = MsgMgr.getMsg("030PlayFactor_1/4");
       rc.Add(pfd);
 
       // Factor 1/8
-      pfd.Factor = (decimal)0.125;
+      pfd.Factor = 0.125m;
       pfd.displayText = MsgMgr.getMsg("030PlayFactor_1/8");
       rc.Add(pfd);
 
       // Factor 1/16
-      pfd.Factor = (decimal)0.0625;
+      pfd.Factor = 0.0625m;
       pfd.displayText = MsgMgr.getMsg("030PlayFactor_1/16");
       rc.Add(pfd);
 
       // Factor 1/32
-      pfd.Factor = (decimal)0.03125;
+      pfd.Factor = 0.03125m;
       pfd.displayText = MsgMgr.getMsg("030PlayFactor_1/32");
       rc.Add(pfd);
 

@@ -100,7 +100,7 @@ namespace dorronor.FDRLib
                 SimConnectHndl.simConnect.FlightSave(FSFlightFileFullName,
                     MsgMgr.getMsg("101FlightFileTitle", this.Key),
                     MsgMgr.getMsg("101FlightFileDescription", this.Key),
-                    (uint)0);
+                    0);
             }
             catch
             {
@@ -429,7 +429,7 @@ namespace dorronor.FDRLib
 
                 for (int ii = l; ii <= h; ++ii)
                 {
-                    RecItemUAPos lRecItm = (RecItem)RecItemsAll[ii] as RecItemUAPos;
+                    RecItemUAPos lRecItm = RecItemsAll[ii] as RecItemUAPos;
                     if (lRecItm != null)
                     {
                         if (!pMatchType
@@ -471,10 +471,10 @@ namespace dorronor.FDRLib
             IComparer<RecItem> lComparer = new RecItemComparer();
 
             RecItemUAPos lRef = new RecItemUAPos(pTimeSpan);
-            int higherIndex = SzUtils.BinarySearchInList_High<RecItem, RecItemUAPos>(_recItemsAll, lRef, lComparer);
-            int lowerIndex = SzUtils.BinarySearchInList_Low<RecItem, RecItemUAPos>(_recItemsAll, lRef, lComparer);
+            int indexBefore = SzUtils.BinarySearchInList_High<RecItem, RecItemUAPos>(_recItemsAll, lRef, lComparer);
+            int indexAfter = SzUtils.BinarySearchInList_Low<RecItem, RecItemUAPos>(_recItemsAll, lRef, lComparer);
 
-            if (lowerIndex < 0 && higherIndex < 0)
+            if (indexAfter < 0 && indexBefore < 0)
             {
                 // get the first UAPos
                 for (int ii = 0; ii < RecItemsAll.Count; ++ii)
@@ -482,21 +482,21 @@ namespace dorronor.FDRLib
                     if (_recItemsAll[ii] is RecItemUAPos)
                     {
                         // the list is ordered by time
-                        lowerIndex = ii;
-                        higherIndex = ii;
+                        indexAfter = ii;
+                        indexBefore = ii;
                         break;
                     }
                 }
             }
             else
-                if (lowerIndex < 0 && higherIndex >= 0)
-                    lowerIndex = higherIndex;
+                if (indexAfter < 0 && indexBefore >= 0)
+                    indexAfter = indexBefore;
                 else
-                    if (lowerIndex >= 0 && higherIndex < 0)
-                        higherIndex = lowerIndex;
+                    if (indexAfter >= 0 && indexBefore < 0)
+                        indexBefore = indexAfter;
 
-            RecItemUAPos lowerItm = (RecItemUAPos)_recItemsAll[higherIndex];
-            RecItemUAPos higherItm = (RecItemUAPos)_recItemsAll[lowerIndex];
+            RecItemUAPos lowerItm = (RecItemUAPos)_recItemsAll[indexBefore];
+            RecItemUAPos higherItm = (RecItemUAPos)_recItemsAll[indexAfter];
 
             FSDataFDR lFdrDataBtwLowerHigher = FSDataFDR.Interpolate(lowerItm.DataFDR, lowerItm.SpanSinceStart, higherItm.DataFDR, higherItm.SpanSinceStart, pTimeSpan);
             if (lFdrDataBtwLowerHigher == null)
@@ -744,7 +744,7 @@ namespace dorronor.FDRLib
                 if (ts == null)
                     return null;
 
-                return SzUtils.TimeSpanCeiling(Duration.Value);
+                return SzUtils.TimeSpanCeiling(ts.Value);
             }
         }
 

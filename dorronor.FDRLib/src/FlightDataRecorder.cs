@@ -275,7 +275,7 @@ namespace dorronor.FDRLib {
                 string strRecordFreq = recordFreq.ToString( "F3", RecItem.ExpOptions.ImpCultureInfo );
                 // Builds the default start item through the normal parser, passing the value in
                 // the import culture so it parses back correctly.
-                RecItem recItemStart = (RecItem)ImportItem( new string[] { RecItem.ExpOptions.TagStart, "recordFreq" }, new string[] { string.Empty, strRecordFreq } );
+                RecItem recItemStart = (RecItem)ImportItem( new string[] { RecItem.ExpOptions.TagStart, RecItemStart.TagRecordingFrequency }, new string[] { string.Empty, strRecordFreq } );
                 pImportedRecItems.Insert( 0, recItemStart );
             } else if( indexRecItemStart > 0 ) {
                 // recItemStart at wrong position - prepend it
@@ -370,9 +370,9 @@ namespace dorronor.FDRLib {
             protected set {
                 // TimeSpanRecordedChanged fires only when the whole-second part changes, e.g. 4.2
                 // s to 4.9 s raises nothing, 4.9 s to 5.1 s does.
-                bool seconodsChanged = (Math.Floor( this._timeSpanRecorded.TotalSeconds ) != Math.Floor( value.TotalSeconds ));
+                bool secondsChanged = (Math.Floor( this._timeSpanRecorded.TotalSeconds ) != Math.Floor( value.TotalSeconds ));
                 this._timeSpanRecorded = value;
-                if( seconodsChanged ) { this.OnTimeSpanRecordedChanged(); }
+                if( secondsChanged ) { this.OnTimeSpanRecordedChanged(); }
             }
         }
 

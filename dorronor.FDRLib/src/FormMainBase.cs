@@ -13,7 +13,7 @@ using dorronor.SimObjects;
 
 namespace dorronor.FDRLib {
   /// <summary>
-  /// Baseklass f?r FormMain.
+  /// Baseklass für FormMain.
   /// </summary>
   public class FormMainBase : SzForm {
     private IContainer components;
@@ -2136,16 +2136,16 @@ namespace dorronor.FDRLib {
     /// ignored.
     /// </summary>
     private void menuManual_Click(object sender, EventArgs e) {
-      string sAcroBat = ApplOptions.ManualPath;
-      if (!File.Exists(sAcroBat)) {
+      string sManualPath = ApplOptions.ManualPath;
+      if (!File.Exists(sManualPath)) {
         MessageBox.Show(
-          MsgMgr.getMsg("010ErrorManualNotFound", sAcroBat),
+          MsgMgr.getMsg("010ErrorManualNotFound", sManualPath),
           MsgMgr.getMsg("010ErrorHeader"),
           MessageBoxButtons.OK,
           MessageBoxIcon.Hand);
         return;
       }
-      ProcessStartInfo procStart = new ProcessStartInfo(sAcroBat);
+      ProcessStartInfo procStart = new ProcessStartInfo(sManualPath);
       procStart.UseShellExecute = true;
       try { Process.Start(procStart); } catch { }
     }

@@ -434,8 +434,7 @@ namespace dorronor.FDRLib
               // Metric input is range-checked against the same limits as feet (-1000 to 50000 ft,
               // converted to meters). It is then stored in feet, because FSDataFDR holds feet
               // internally.
-              double tmp=ExpOptions.ParseDouble(pHeaderTags[ii],pDataStrings[ii],-1000.0.feetToMeters(),50000.0.feetToMeters());
-              altitude=tmp.metersToFeet();
+              altitude=ExpOptions.ParseDouble(pHeaderTags[ii],pDataStrings[ii],-1000.0.feetToMeters(),50000.0.feetToMeters()).metersToFeet();
             }
             else if(pHeaderTags[ii].Equals(TagAboveGroundFt,StringComparison.InvariantCultureIgnoreCase))
             { // Current header tag refers to altitude above ground in FEET
@@ -445,8 +444,7 @@ namespace dorronor.FDRLib
             { // Current header tag refers to altitude above ground in METER
               // Same conversion as for MSL altitude: the value is parsed in meters and stored in
               // feet.
-              double tmp=ExpOptions.ParseDouble(pHeaderTags[ii],pDataStrings[ii],-1000.0.feetToMeters(),50000.0.feetToMeters());
-              recData.altitudeAboveGround=tmp.metersToFeet();
+              recData.altitudeAboveGround=ExpOptions.ParseDouble(pHeaderTags[ii],pDataStrings[ii],-1000.0.feetToMeters(),50000.0.feetToMeters()).metersToFeet();
             }
             else if(pHeaderTags[ii].Equals(TagPitch,StringComparison.InvariantCultureIgnoreCase))
             { // Current header tag refers to pitch

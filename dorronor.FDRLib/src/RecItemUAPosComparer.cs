@@ -9,7 +9,7 @@ namespace dorronor.FDRLib
     internal class RecItemUAPosComparer
       : IComparer<RecItemUAPos>
     {
-        #region IComparer<RecItem> Members
+        #region IComparer<RecItemUAPos> Members
 
         public int Compare(RecItemUAPos x, RecItemUAPos y)
         {
@@ -18,6 +18,6 @@ namespace dorronor.FDRLib
             return TimeSpan.Compare(x.SpanSinceStart, y.SpanSinceStart);
         }
 
-        #endregion IComparer<RecItem> Members
+        #endregion IComparer<RecItemUAPos> Members
     }
 }

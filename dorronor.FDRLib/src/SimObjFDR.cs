@@ -76,7 +76,7 @@ namespace dorronor.FDRLib
                 SzUtils.checkParameterType(GetType() + " monitorPos_2", o, typeof(FSDataFDR));
             }
 
-            _fsData = (FSDataFDR)o;
+            _fsData = fsd;
 
             dorronor.SimConnectUtils.FSDataPosAll fsdp = o as dorronor.SimConnectUtils.FSDataPosAll;
             if (fsdp != null)
