@@ -52,7 +52,7 @@ namespace dorronor.UI
 		/// </summary>
 		private int GetComparableComparison(IComparable x, IComparable y)
 		{
-			int comparerResult = ((IComparable)x).CompareTo(y);
+			int comparerResult = x.CompareTo(y);
 			if (comparerResult != 0)
 				// If not 0 then use it and reverse if descending
 				comparerResult = _listSortDescription.SortDirection == ListSortDirection.Ascending

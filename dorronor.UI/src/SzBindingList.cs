@@ -96,7 +96,7 @@ namespace dorronor.UI
 				// Items are copied, sorted and written back, keeping this list instance bound.
 				Array.Sort(items, new SimpleComparer(_listSortDescription));
 
-				bool tmp = RaiseListChangedEvents;
+				bool raiseListChangedEventsBefore = RaiseListChangedEvents;
 				// Change notifications are off during write-back so binding does not get one event
 				// per item.
 				RaiseListChangedEvents = false;
@@ -104,7 +104,7 @@ namespace dorronor.UI
 				{
 					this[i] = items[i];
 				}
-				RaiseListChangedEvents = tmp;
+				RaiseListChangedEvents = raiseListChangedEventsBefore;
 			}
 			// The new order is announced once, so bound controls show it.
 			OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
