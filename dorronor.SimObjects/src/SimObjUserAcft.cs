@@ -16,7 +16,7 @@ namespace dorronor.SimObjects {
                 return;
 
             var defId = simConnHndl.getDataDefinitionId(typeof(FSDataPosAbs), FSDataPosAbs.setupFunc);
-            simConnHndl.simConnect.SetDataOnSimObject(defId, (uint)(objId), SIMCONNECT_DATA_SET_FLAG.DEFAULT, pNewValues);
+            simConnHndl.simConnect.SetDataOnSimObject(defId, objId.Value, SIMCONNECT_DATA_SET_FLAG.DEFAULT, pNewValues);
         }
         
         public void updateInFS(FSDataPosGround pNewValues) {
@@ -24,7 +24,7 @@ namespace dorronor.SimObjects {
                 return;
 
             // Ground input is turned into an above-ground record so the aircraft is placed
-            // relative to terrain rather than at an absolute altitude: 10 units up, wings level,
+            // relative to terrain rather than at an absolute altitude: 10 feet up, wings level,
             // nose level, keeping only lat, lon and heading.
             var d = new FSDataPosAboveGround();
             d.latitude = pNewValues.latitude;
@@ -35,7 +35,7 @@ namespace dorronor.SimObjects {
             d.bank = 0.0;
 
             var defId = simConnHndl.getDataDefinitionId(typeof(FSDataPosAboveGround), FSDataPosAboveGround.setupFunc);
-            simConnHndl.simConnect.SetDataOnSimObject(defId, (uint)(objId), SIMCONNECT_DATA_SET_FLAG.DEFAULT, d);
+            simConnHndl.simConnect.SetDataOnSimObject(defId, objId.Value, SIMCONNECT_DATA_SET_FLAG.DEFAULT, d);
         }
     }
 }
